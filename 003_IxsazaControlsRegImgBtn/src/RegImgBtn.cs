@@ -712,7 +712,7 @@ namespace Ixsaza.Controls.RegImgBtn
 					this.Height = backgroundImage.Height;
 				}
 
-			bitmapBuffer = new Bitmap(this.Bounds.Width, this.Bounds.Height);
+			bitmapBuffer = new Bitmap(Math.Max(1, this.Bounds.Width), Math.Max(1, this.Bounds.Height));
 			graphicsBuffer = Graphics.FromImage(bitmapBuffer);
 			this.Invalidate();
 
