@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 using System.Windows.Forms;
 
@@ -49,5 +50,45 @@ namespace mTimeLog
         /// </summary>
         POWER_STATE_RESET = 0x00800000 //The device or device driver is in the process of changing its power state.
     }
+    #endregion
+    #region Message Queue
+
+    /// <summary>
+    ///   Windows CE's MSGQUEUEOPTIONS: how CreateMsgQueue opens a point-to-point message queue.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal class MSGQUEUEOPTIONS
+    {
+        public int dwSize = Marshal.SizeOf(typeof(MSGQUEUEOPTIONS));
+        public int dwFlags;
+        public int dwMaxMessages;
+        public int cbMaxMessage;
+        public int bReadAccess;
+    }
+
+    /// <summary>
+    ///   Windows CE's POWER_BROADCAST message, read from the power queue into Data: Message at
+    ///   offset 0, Flags at offset 4.
+    /// </summary>
+    internal class POWER_BROADCAST
+    {
+        public byte[] Data;
+
+        public POWER_BROADCAST(int size)
+        {
+            Data = new byte[size];
+        }
+
+        public PowerEventType Message
+        {
+            get { return (PowerEventType)BitConverter.ToInt32(Data, 0); }
+        }
+
+        public PowerState Flags
+        {
+            get { return (PowerState)BitConverter.ToInt32(Data, 4); }
+        }
+    }
+
     #endregion
 }

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using Microsoft.WindowsCE.Forms;
 using System.Threading;
-using Ixsaza.Windows.Forms;
 using Resco.Controls.AdvancedList;
 
 

@@ -685,7 +685,7 @@ namespace mTimeLog
 		private void CreateDB()
 		{
 			Global.Data.Local.CreateDatabase();
-			this.Invoke(new System.EventHandler(CloseMe));
+			if (IsHandleCreated) this.Invoke(new System.EventHandler(CloseMe)); else CloseMe(this, EventArgs.Empty);
 		}
 		private void CloseMe(object o, System.EventArgs e)
 		{

@@ -47,7 +47,7 @@ namespace mTimeLog
 			{
 				{SettingKeys.StartInvoiceNumber,                "1000"},
 				{SettingKeys.NextInvoiceNumber,                "1000"},
-				{SettingKeys.InvoiceLocation,                   Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)},
+				{SettingKeys.InvoiceLocation,                   Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)},
 				{SettingKeys.InvoiceFolder,                     "Invoices"},
 				{SettingKeys.LastInvoiceFilter,                 "All"},
 				{SettingKeys.LastInvoiceSortOrder,              "0"},
@@ -56,7 +56,7 @@ namespace mTimeLog
 				{SettingKeys.CompanyAddress,                    ""},
 				{SettingKeys.TaskRateOverWriteClientRate,       "false"},
 				{SettingKeys.DatabaseCreated,                   ""},
-				{SettingKeys.DatabaseLocation,                  Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)},
+				{SettingKeys.DatabaseLocation,                  Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)},
 				{SettingKeys.LastExpenseFilter,					"0"},
 				{SettingKeys.LastExpenseSortOrder,				"0"},
 				{SettingKeys.LastExpenseSort,					"0"},

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
-using Wellenix_Computing;
 
 namespace mTimeLog
 {

@@ -84,8 +84,8 @@ namespace mTimeLog
 
 		/// <summary>
 		/// Settings are read when the field initialisers run, before the constructor body. These
-		/// numbers must stay in step with the filtersort and sorttypes values the menu handlers
-		/// write back. Any value the switches below do not list falls to Show All and sort by
+		/// numbers must stay in step with the Global.FilterTypes, SortBy and SortOrder values the
+		/// menu handlers write back. Any value the switches below do not list falls to Show All and sort by
 		/// client.
 		/// </summary>
 		private int m_filterID = Global.Settings.GetInt("LastMileageFilter");
@@ -279,10 +279,10 @@ namespace mTimeLog
 					rowFilter = "MileageBillable = true";
 					break;
 				case 1: // PAID
-					rowFilter = "MileageBillingStatus = " + ((int)BillingStatus.Paid).ToString() + "";
+					rowFilter = "MileageBillingStatus = " + ((int)Global.BillingStatus.Paid).ToString() + "";
 					break;
 				case 2: // UNPAID
-					rowFilter = "MileageBillingStatus <> " + ((int)BillingStatus.Paid).ToString() + "";
+					rowFilter = "MileageBillingStatus <> " + ((int)Global.BillingStatus.Paid).ToString() + "";
 					break;
 				case 4: // PRIVATE
 					rowFilter = "MileagePrivate = true"; 
@@ -540,9 +540,9 @@ namespace mTimeLog
 					else {MFollowUp = false;}
 				
 					// If no billing radio button is checked, MBillingStatus stays 0.
-					if(this.rbtnNotBilled.Checked) {MBillingStatus = (int)BillingStatus.NotBilled;}
-					else if(this.rbtnBilled.Checked) {MBillingStatus = (int)BillingStatus.Billed;}
-					else if(this.rbtnPaid.Checked) {MBillingStatus = (int)BillingStatus.Paid;}
+					if(this.rbtnNotBilled.Checked) {MBillingStatus = (int)Global.BillingStatus.NotBilled;}
+					else if(this.rbtnBilled.Checked) {MBillingStatus = (int)Global.BillingStatus.Billed;}
+					else if(this.rbtnPaid.Checked) {MBillingStatus = (int)Global.BillingStatus.Paid;}
 
 					// An empty hidden ID means a new entry is inserted. Otherwise the loaded entry
 					// is updated by its ID.
@@ -779,15 +779,15 @@ namespace mTimeLog
 					this.txtbxMileageNote.Text = dt.Rows[0]["MileageNote"].ToString();
 					// A stored status that matches none of the three leaves the radio buttons as
 					// they were.
-					if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)BillingStatus.NotBilled)
+					if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)Global.BillingStatus.NotBilled)
 					{
 						this.rbtnNotBilled.Checked = true;
 					}
-					else if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)BillingStatus.Billed)
+					else if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)Global.BillingStatus.Billed)
 					{
 						this.rbtnBilled.Checked = true;
 					}
-					else if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)BillingStatus.Paid)
+					else if(Convert.ToInt32(dt.Rows[0]["MileageBillingStatus"].ToString()) == (int)Global.BillingStatus.Paid)
 					{
 						this.rbtnPaid.Checked = true;
 					}
@@ -936,8 +936,8 @@ namespace mTimeLog
 		private void mnuViewFilterShowAll_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)filtersort.FilterShowAll);
-			m_filterID = (int)filtersort.FilterShowAll;
+			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.All);
+			m_filterID = (int)Global.FilterTypes.All;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -945,8 +945,8 @@ namespace mTimeLog
 		private void mnuViewFilterPaid_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)filtersort.FilterPaid);
-			m_filterID = (int)filtersort.FilterPaid;
+			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Paid);
+			m_filterID = (int)Global.FilterTypes.Paid;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -954,8 +954,8 @@ namespace mTimeLog
 		private void mnuViewFilterUnPaid_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)filtersort.FilterUnpaid);
-			m_filterID =(int)filtersort.FilterUnpaid;
+			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.UnPaid);
+			m_filterID =(int)Global.FilterTypes.UnPaid;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -963,8 +963,8 @@ namespace mTimeLog
 		private void mnuViewFilterBillable_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)filtersort.FilterBillable);
-			m_filterID = (int)filtersort.FilterBillable;
+			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Billable);
+			m_filterID = (int)Global.FilterTypes.Billable;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -972,8 +972,8 @@ namespace mTimeLog
 		private void mnuViewFilterPrivate_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)filtersort.FilterPrivate);
-			m_filterID =(int)filtersort.FilterPrivate;
+			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Private);
+			m_filterID =(int)Global.FilterTypes.Private;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -988,14 +988,14 @@ namespace mTimeLog
 			if(this.mnuViewSortAsc.Checked)
 			{
 				this.mnuViewSortAsc.Checked = false;
-				Global.Settings.SetValue("LastMileageSortOrder",(int)sorttypes.Descending);
-				m_sortOrder = (int)sorttypes.Descending;
+				Global.Settings.SetValue("LastMileageSortOrder",(int)Global.SortOrder.Desc);
+				m_sortOrder = (int)Global.SortOrder.Desc;
 			}
 			else
 			{
 				this.mnuViewSortAsc.Checked = true;
-				Global.Settings.SetValue("LastMileageSortOrder",(int)sorttypes.Ascending);
-				m_sortOrder = (int)sorttypes.Ascending;
+				Global.Settings.SetValue("LastMileageSortOrder",(int)Global.SortOrder.Asc);
+				m_sortOrder = (int)Global.SortOrder.Asc;
 			}
 			LoadAdvlData();
 		}
@@ -1003,24 +1003,24 @@ namespace mTimeLog
 		private void mnuViewSortClients_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)filtersort.SortClients);
-			m_sortBy = (int)filtersort.SortClients;
+			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Clients);
+			m_sortBy = (int)Global.SortBy.Clients;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
 		private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)filtersort.SortProjects);
-			m_sortBy = (int)filtersort.SortProjects;
+			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Projects);
+			m_sortBy = (int)Global.SortBy.Projects;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
 		private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)filtersort.SortTasks);
-			m_sortBy = (int)filtersort.SortTasks;
+			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Tasks);
+			m_sortBy = (int)Global.SortBy.Tasks;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -1028,8 +1028,8 @@ namespace mTimeLog
 		private void mnuViewSortDate_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)filtersort.SortDate);
-			m_sortBy = (int)filtersort.SortDate;
+			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Date);
+			m_sortBy = (int)Global.SortBy.Date;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -1037,16 +1037,16 @@ namespace mTimeLog
 		private void mnuViewSortBillingStatus_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)filtersort.SortBillingStatus);
-			m_sortBy = (int)filtersort.SortBillingStatus;
+			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.BillingStatus);
+			m_sortBy = (int)Global.SortBy.BillingStatus;
 			LoadAdvlData();
 			SetFilterMenu();
 		}
 		private void mnuViewSortFollowUp_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort", (int)filtersort.SortFollowUp);
-			m_sortBy = (int)filtersort.SortFollowUp;
+			Global.Settings.SetValue("LastMileageSort", (int)Global.SortBy.FollowUp);
+			m_sortBy = (int)Global.SortBy.FollowUp;
 			LoadAdvlData();
 			SetFilterMenu();
 		}

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
-using Wellenix_Computing;
 
 namespace mTimeLog
 {

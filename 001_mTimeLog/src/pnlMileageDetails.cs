@@ -1,0 +1,83 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+
+namespace mTimeLog
+{
+	/// <summary>
+	/// The Mileage screen's details panel, drawn like pnlExpenseDetails: off screen, then copied
+	/// in one call.
+	/// </summary>
+	public class pnlMileageDetails:System.Windows.Forms.Control
+	{
+		Image backgroundImage;
+
+
+		public pnlMileageDetails()
+		{
+		}
+		protected override void OnPaint(PaintEventArgs e) 
+		{
+			Bitmap offScreenBmp;
+			Graphics offScreenGraphics;
+			SolidBrush backBrush,whiteBrush;
+
+			offScreenBmp = new Bitmap(this.Bounds.Width,this.Bounds.Height);
+			offScreenGraphics = Graphics.FromImage(offScreenBmp);
+			backBrush=new SolidBrush(Global.Const.Color_DarkBlue);
+			whiteBrush=new SolidBrush(Global.Const.Color_White);
+
+			// Orientation comes from the primary screen, not from this control's size. In
+			// landscape or on a square screen only the dark blue fill is drawn. The frame, images
+			// and labels appear only in portrait.
+			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+			{
+				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
+			}
+			else if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width < System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+			{
+				//Portrait
+				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
+				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
+				offScreenGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
+				// The lower image starts at y=178, so the panel must be taller than 178 pixels in
+				// portrait for it to show.
+				offScreenGraphics.DrawImage(backgroundImage,0,178);
+				offScreenGraphics.DrawString("Mileage",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 20 ,11);
+				// Each label sits level with the control that Mileage places beside it.
+				offScreenGraphics.DrawString("Date:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 25 ,43);
+				offScreenGraphics.DrawString("Client:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 21 ,65);
+				offScreenGraphics.DrawString("Project:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 14 ,89);
+				offScreenGraphics.DrawString("Task:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,113);
+				offScreenGraphics.DrawString("Rate:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,137);
+				offScreenGraphics.DrawString("Start:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,161);
+				offScreenGraphics.DrawString("Stop:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,185);
+			}
+			else
+			{
+				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
+
+			}
+
+			// Copy to the screen before disposing the bitmap and its Graphics; the copy needs both
+			// to still be valid.
+			e.Graphics.DrawImage(offScreenBmp, 0,0);
+			offScreenGraphics.Dispose();
+			offScreenBmp.Dispose();
+			base.OnPaint(e);
+		}
+
+		/// <summary>
+		/// Nothing is erased here because OnPaint fills the full bounds itself.
+		/// </summary>
+		protected override void OnPaintBackground (PaintEventArgs e) 
+		{ 
+			// Do not call the control's base OnPaintBackground. Doing so causes UI glitches.
+		}
+
+	}
+
+}

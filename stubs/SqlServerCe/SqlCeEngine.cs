@@ -1,0 +1,50 @@
+// A stand-in for SQL Server Compact's ADO.NET provider, backed by SQLite.
+// Creates the database file named by a connection string.
+using System;
+using System.Data.Common;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    /// <summary>Creates a new, empty database file.</summary>
+    public class SqlCeEngine
+    {
+        private readonly string fileName;
+
+        public SqlCeEngine(string connectionString)
+        {
+            fileName = FileName(connectionString);
+        }
+
+        /// <summary>Creates the file; fails if it already exists.</summary>
+        public void CreateDatabase()
+        {
+            if (File.Exists(fileName))
+            {
+                throw new SqlCeException("The database file already exists: " + fileName);
+            }
+            try
+            {
+                SqliteConnection.CreateFile(fileName);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is SqliteException)
+            {
+                throw new SqlCeException(ex);
+            }
+        }
+
+        /// <summary>The file named by the "Data Source" key.</summary>
+        internal static string FileName(string connectionString)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            builder.ConnectionString = connectionString;
+            object value;
+            if (!builder.TryGetValue("Data Source", out value) || string.IsNullOrEmpty(value as string))
+            {
+                throw new ArgumentException("The connection string names no Data Source.", "connectionString");
+            }
+            return (string)value;
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+// Global's data object and settings are shared by the whole program, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace mTimeLog.Tests
+{
+	/// <summary>
+	/// The program's state between tests: each test starts from a new database, made as the
+	/// program's first start makes it, in the program's folder.
+	/// </summary>
+	public static class App
+	{
+		public static string DatabaseFile
+		{
+			get { return Path.Combine(Global.Settings.GetString(SettingKeys.DatabaseLocation), "mTimeLogDB.sdf"); }
+		}
+
+		public static void FreshDatabase()
+		{
+			Global.Data.Close();
+			File.Delete(DatabaseFile);
+			Global.Data.Local.CreateDatabase();
+		}
+
+		/// <summary>
+		/// Reads a private field of one of the program's forms or classes.
+		/// </summary>
+		public static T Get<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>
+		/// Runs a private event handler of a form, as a tap on its control would.
+		/// </summary>
+		public static void Call(object owner, string handler)
+		{
+			owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(owner, new object[] { owner, EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// Lets the form's worker threads finish and their Invoke calls run.
+		/// </summary>
+		public static void Settle()
+		{
+			for (int i = 0; i < 20; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(25);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Answers every message box shown while it is in use, and keeps their texts.
+	/// </summary>
+	public sealed class MessageBoxes : IDisposable
+	{
+		public readonly List<string> Texts = new List<string>();
+		private readonly Timer m_timer = new Timer();
+
+		public MessageBoxes(DialogResult answer)
+		{
+			m_timer.Interval = 20;
+			m_timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+					if (text == null)
+						continue;
+					Texts.Add((string)text.GetValue(form));
+					form.DialogResult = answer;
+					return;
+				}
+			};
+			m_timer.Start();
+		}
+
+		public void Dispose()
+		{
+			m_timer.Dispose();
+		}
+	}
+}
