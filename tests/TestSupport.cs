@@ -45,6 +45,19 @@ namespace mTimeLog.Tests
 		}
 
 		/// <summary>
+		/// Taps a row of a list, as a finger on the screen would.
+		/// </summary>
+		public static void Tap(Resco.Controls.AdvancedList.AdvancedList list, int row)
+		{
+			MethodInfo rowAt = list.GetType().GetMethod("RowAt", BindingFlags.NonPublic | BindingFlags.Instance);
+			int y = 0;
+			while ((int)rowAt.Invoke(list, new object[] { y }) != row)
+				y++;
+			list.GetType().GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, y, 0) });
+		}
+
+		/// <summary>
 		/// Lets the form's worker threads finish and their Invoke calls run.
 		/// </summary>
 		public static void Settle()

@@ -97,11 +97,10 @@ namespace mTimeLog
 			#region Build Amount Type Combo Box
 			//Build database table for combobox1
 			DataTable tb=new DataTable();
-			// The columns are added without a type, so the IDs are held as strings; btnSave_Click
-			// converts SelectedValue back through ToString and ToInt32. These IDs are stored as
-			// ExpensePaidMethod and matched again in advlExpenseLogs_RowSelect, so a row's ID must
-			// not change once records use it.
-			tb.Columns.Add("ID");
+			// The IDs are ints, so that advlExpenseLogs_RowSelect's int SelectedValue matches them;
+			// btnSave_Click converts SelectedValue back through ToString and ToInt32. These IDs are
+			// stored as ExpensePaidMethod, so a row's ID must not change once records use it.
+			tb.Columns.Add("ID", typeof(int));
 			tb.Columns.Add("Text");
 			
 			DataRow dr=tb.NewRow();

@@ -1,0 +1,149 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Resco.Controls.AdvancedList;
+using Xunit;
+
+namespace mTimeLog.Tests
+{
+	/// <summary>
+	/// Timing a task on the main screen, and the Expense screen, both filled through ExpenseUI.
+	/// </summary>
+	public class ExpenseTests
+	{
+		public ExpenseTests()
+		{
+			App.FreshDatabase();
+			Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 0);
+			Global.Settings.SetValue(SettingKeys.LastExpenseSort, 3);
+			Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, 0);
+		}
+
+		[Fact]
+		public void StartDoneAndStopTimeATaskOfTheChosenClientProjectAndTask()
+		{
+			Global.Data.AddProject("Site", 2);
+			Global.Data.AddExpense(DateTime.Today.ToShortDateString(), 12.5, 1, false, true, false, "", 1, false, 2, 2, 1, 1);
+			using (Form1 main = new Form1())
+			{
+				main.Show();
+				App.Call(main, "btnStart_Click");
+				App.Settle();
+				ComboBox clients = App.Get<ComboBox>(main, "cbxClients");
+				Assert.Equal(3, clients.Items.Count);
+				clients.SelectedIndex = 1;
+				App.Get<ComboBox>(main, "cbxProjects").SelectedIndex = 1;
+
+				App.Call(main, "btnSelectionDone_Click");
+				Assert.Equal("TestClient1, Site, <UnFiled>", App.Get<Label>(main, "lblProjectinfo").Text);
+				Assert.Equal("Expense: $12.50", App.Get<Label>(main, "lblExpenseTotal").Text);
+				App.Call(main, "btnStop_Click");
+
+				App.Call(main, "btnStart_Click");
+				App.Settle();
+				App.Call(main, "btnSelectionCancel_Click");
+				main.Close();
+			}
+
+			DataTable logs = Global.Data.ListTimeLogs();
+			Assert.Equal(1, logs.Rows.Count);
+			Assert.Equal("Site", logs.Rows[0]["ProjectName"]);
+		}
+
+		[Fact]
+		public void SavedExpensesAreListedAndATappedOneIsLoadedUpdatedAndDeleted()
+		{
+			using (Expenses form = Open())
+			{
+				Save(form, new DateTime(2026, 12, 1), 1, "12.50", "rbtnNotBilled");
+				Save(form, new DateTime(2026, 11, 2), 2, "30", "rbtnPaid");
+				AdvancedList logs = ShowLogs(form);
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(logs, "ClientName"));
+
+				App.Tap(logs, 1);
+				Assert.Equal("12.50", App.Get<TextBox>(form, "txtbxAmount").Text);
+				Assert.Equal(new DateTime(2026, 12, 1), App.Get<DatePicker>(form, "ctlDPicker1").Value);
+				App.Get<TextBox>(form, "txtbxAmount").Text = "13.75";
+				App.Call(form, "btnSave_Click");
+				Assert.Equal(13.75, Global.Data.ListExpensesByID(1).Rows[0]["ExpenseAmount"]);
+
+				App.Tap(ShowLogs(form), 0);
+				using (new MessageBoxes(DialogResult.Yes))
+					App.Call(form, "mnuDelete_Click");
+				Assert.Equal(new[] { "TestClient1" }, Column(ShowLogs(form), "ClientName"));
+			}
+		}
+
+		[Fact]
+		public void FilterAndSortChangeTheListAndAreStillChosenWhenTheScreenOpensAgain()
+		{
+			using (Expenses form = Open())
+			{
+				Save(form, new DateTime(2026, 12, 1), 1, "12.50", "rbtnNotBilled");
+				Save(form, new DateTime(2026, 11, 2), 2, "30", "rbtnPaid");
+				App.Call(form, "mnuViewFilterUnPaid_Click");
+				App.Settle();
+				Assert.Equal(new[] { "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
+				App.Call(form, "mnuViewFilterShowAll_Click");
+				App.Call(form, "mnuViewSortClients_Click");
+				App.Call(form, "mnuViewSortAsc_Click");
+				App.Settle();
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
+				App.Call(form, "mnuViewFilterPaid_Click");
+			}
+			using (Expenses again = Open())
+			{
+				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterPaid").Checked);
+				Assert.True(App.Get<MenuItem>(again, "mnuViewSortClients").Checked);
+				Assert.False(App.Get<MenuItem>(again, "mnuViewSortAsc").Checked);
+				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(again), "ClientName"));
+			}
+		}
+
+		[Fact]
+		public void ANonNumericAmountOrABillableExpenseWithoutAClientIsNotSaved()
+		{
+			using (Expenses form = Open())
+			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+			{
+				Save(form, DateTime.Today, 1, "ten", "rbtnNotBilled");
+				Save(form, DateTime.Today, 0, "10", "rbtnNotBilled");
+				Assert.Equal(new[] { "Please enter an amount for this expense.", "This expense is flagged as billable, Please select a client." }, boxes.Texts);
+			}
+			Assert.Equal(0, Global.Data.ListExpenses().Rows.Count);
+		}
+
+		private static Expenses Open()
+		{
+			Expenses form = new Expenses();
+			form.Show();
+			App.Settle();
+			return form;
+		}
+
+		private static void Save(Expenses form, DateTime date, int client, string amount, string status)
+		{
+			App.Get<DatePicker>(form, "ctlDPicker1").Value = date;
+			App.Get<ComboBox>(form, "cbxClients").SelectedIndex = client;
+			App.Get<TextBox>(form, "txtbxAmount").Text = amount;
+			App.Get<RadioButton>(form, status).Checked = true;
+			App.Call(form, "btnSave_Click");
+		}
+
+		private static AdvancedList ShowLogs(Expenses form)
+		{
+			App.Call(form, "btnLogs_Click");
+			App.Settle();
+			return App.Get<AdvancedList>(form, "advlExpenseLogs");
+		}
+
+		private static string[] Column(AdvancedList list, string column)
+		{
+			DataView rows = (DataView)list.DataSource;
+			string[] values = new string[rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = rows[i][column].ToString();
+			return values;
+		}
+	}
+}
