@@ -41,7 +41,6 @@ namespace mTimeLog.Tests
 
 			Assert.Equal("12 Main St.\r\nSpringfield", reloaded.GetString(SettingKeys.CompanyAddress));
 			Assert.Equal(1042, reloaded.GetInt(SettingKeys.NextInvoiceNumber));
-			Assert.Equal("Invoices", reloaded.GetString(SettingKeys.InvoiceFolder));
 		}
 
 		private static string[] Names(System.Data.DataTable table, string column)

@@ -34,7 +34,7 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        /// <summary>The file named by the "Data Source" key.</summary>
+        /// <summary>The file named by the "Data Source" key, as a path of this machine.</summary>
         internal static string FileName(string connectionString)
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
@@ -44,7 +44,8 @@ namespace System.Data.SqlServerCe
             {
                 throw new ArgumentException("The connection string names no Data Source.", "connectionString");
             }
-            return (string)value;
+            // The program names its files with the device's backslashes.
+            return ((string)value).Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 }
