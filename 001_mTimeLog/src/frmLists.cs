@@ -973,10 +973,10 @@ namespace mTimeLog
                 {
                     txtbxName.Text = (adlList.SelectedRow["ProjectName"]).ToString();
                     // ClientID is converted to int only to test its sign. The combo is then
-                    // matched by the string value, and a negative ID falls back to index 0.
+                    // matched by the ID value itself, and a negative ID falls back to index 0.
                     if (Convert.ToInt32((adlList.SelectedRow["ClientID"]).ToString()) >= 0)
                     {
-                        cbxOptions.SelectedValue = (adlList.SelectedRow["ClientID"]).ToString();
+                        cbxOptions.SelectedValue = adlList.SelectedRow["ClientID"];
                     }
                     else
                     {
