@@ -100,11 +100,11 @@ namespace mTimeLog
 			//
 			InitializeComponent();
 			
-			// Columns are added without a type, so the IDs are held as strings. The save path
-			// reads SelectedValue through ToString and Convert.ToInt32. The IDs stored as
-			// MileageRateCurrency are these row IDs, and index 0 is the default after every reset.
+			// The IDs are held as ints, so the row select can match the stored MileageRateCurrency
+			// through SelectedValue. The save path reads SelectedValue through ToString and
+			// Convert.ToInt32, and index 0 is the default after every reset.
 			System.Data.DataTable dt = new DataTable();
-			dt.Columns.Add("ID");
+			dt.Columns.Add("ID", typeof(int));
 			dt.Columns.Add("Text");
 		
 			System.Data.DataRow dr = dt.NewRow();
