@@ -1289,6 +1289,7 @@ namespace mTimeLog
             imageCell1.AutoHeight = false;
             imageCell1.AutoTransparent = true;
             imageCell1.Bounds = new System.Drawing.Rectangle(2, 2, 16, 16);
+            imageCell1.CellSource.ColumnName = "EntryType";
             imageCell1.ImageList = this.imglstInvoice;
             imageCell1.Name = "EntryType";
             imageCell2.AutoHeight = false;
