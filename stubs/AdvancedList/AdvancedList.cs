@@ -101,13 +101,19 @@ namespace Resco.Controls.AdvancedList
 
         /// <summary>
         /// Index of the active row, or -1 for none. Setting -1 (or an index with no row) also
-        /// clears the selection. Setting it does not raise RowSelect.
+        /// clears the selection. Setting it does not raise RowSelect. A loader thread that sets it
+        /// has it set on the list's own thread.
         /// </summary>
         public int ActiveRowIndex
         {
             get { return activeRowIndex; }
             set
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new MethodInvoker(delegate { ActiveRowIndex = value; }));
+                    return;
+                }
                 if (value < 0 || value >= rows.Count)
                 {
                     activeRowIndex = -1;
