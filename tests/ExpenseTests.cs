@@ -53,12 +53,12 @@ namespace mTimeLog.Tests
 		[Fact]
 		public void SavedExpensesAreListedAndATappedOneIsLoadedUpdatedAndDeleted()
 		{
-			using (Expenses form = Open())
+			using (Expenses form = App.Open<Expenses>())
 			{
 				Save(form, new DateTime(2026, 12, 1), 1, "12.50", "rbtnNotBilled");
 				Save(form, new DateTime(2026, 11, 2), 2, "30", "rbtnPaid");
 				AdvancedList logs = ShowLogs(form);
-				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(logs, "ClientName"));
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, App.Column(logs, "ClientName"));
 
 				App.Tap(logs, 1);
 				Assert.Equal("12.50", App.Get<TextBox>(form, "txtbxAmount").Text);
@@ -70,40 +70,40 @@ namespace mTimeLog.Tests
 				App.Tap(ShowLogs(form), 0);
 				using (new MessageBoxes(DialogResult.Yes))
 					App.Call(form, "mnuDelete_Click");
-				Assert.Equal(new[] { "TestClient1" }, Column(ShowLogs(form), "ClientName"));
+				Assert.Equal(new[] { "TestClient1" }, App.Column(ShowLogs(form), "ClientName"));
 			}
 		}
 
 		[Fact]
 		public void FilterAndSortChangeTheListAndAreStillChosenWhenTheScreenOpensAgain()
 		{
-			using (Expenses form = Open())
+			using (Expenses form = App.Open<Expenses>())
 			{
 				Save(form, new DateTime(2026, 12, 1), 1, "12.50", "rbtnNotBilled");
 				Save(form, new DateTime(2026, 11, 2), 2, "30", "rbtnPaid");
 				App.Call(form, "mnuViewFilterUnPaid_Click");
 				App.Settle();
-				Assert.Equal(new[] { "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
 				App.Call(form, "mnuViewFilterShowAll_Click");
 				App.Call(form, "mnuViewSortClients_Click");
 				App.Call(form, "mnuViewSortAsc_Click");
 				App.Settle();
-				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlExpenseLogs"), "ClientName"));
 				App.Call(form, "mnuViewFilterPaid_Click");
 			}
-			using (Expenses again = Open())
+			using (Expenses again = App.Open<Expenses>())
 			{
 				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterPaid").Checked);
 				Assert.True(App.Get<MenuItem>(again, "mnuViewSortClients").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewSortAsc").Checked);
-				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(again), "ClientName"));
+				Assert.Equal(new[] { "TestClient2" }, App.Column(ShowLogs(again), "ClientName"));
 			}
 		}
 
 		[Fact]
 		public void ANonNumericAmountOrABillableExpenseWithoutAClientIsNotSaved()
 		{
-			using (Expenses form = Open())
+			using (Expenses form = App.Open<Expenses>())
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
 			{
 				Save(form, DateTime.Today, 1, "ten", "rbtnNotBilled");
@@ -111,14 +111,6 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { "Please enter an amount for this expense.", "This expense is flagged as billable, Please select a client." }, boxes.Texts);
 			}
 			Assert.Equal(0, Global.Data.ListExpenses().Rows.Count);
-		}
-
-		private static Expenses Open()
-		{
-			Expenses form = new Expenses();
-			form.Show();
-			App.Settle();
-			return form;
 		}
 
 		private static void Save(Expenses form, DateTime date, int client, string amount, string status)
@@ -135,15 +127,6 @@ namespace mTimeLog.Tests
 			App.Call(form, "btnLogs_Click");
 			App.Settle();
 			return App.Get<AdvancedList>(form, "advlExpenseLogs");
-		}
-
-		private static string[] Column(AdvancedList list, string column)
-		{
-			DataView rows = (DataView)list.DataSource;
-			string[] values = new string[rows.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = rows[i][column].ToString();
-			return values;
 		}
 	}
 }

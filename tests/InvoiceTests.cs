@@ -20,10 +20,10 @@ namespace mTimeLog.Tests
 			Global.Settings.SetValue(SettingKeys.NextInvoiceNumber, 12);
 
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
-			using (Invoice form = Open())
+			using (Invoice form = App.Open<Invoice>())
 			{
 				AdvancedList list = App.Get<AdvancedList>(form, "advlInvoice");
-				Assert.Equal(new[] { "Acme", "Acme", "Acme", "Bolt", "Bolt", "Bolt" }, Column(list, "ClientName"));
+				Assert.Equal(new[] { "Acme", "Acme", "Acme", "Bolt", "Bolt", "Bolt" }, App.Column(list, "ClientName"));
 				for (int row = 0; row < 6; row++)
 					App.Tap(list, row);
 				App.Call(form, "btnSaveToFile_Click");
@@ -52,7 +52,7 @@ namespace mTimeLog.Tests
 			Global.Settings.SetValue(SettingKeys.NextInvoiceNumber, 12);
 
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
-			using (Invoice form = Open())
+			using (Invoice form = App.Open<Invoice>())
 			{
 				App.Call(form, "btnSaveToFile_Click");
 				Assert.Empty(boxes.Texts);
@@ -69,7 +69,7 @@ namespace mTimeLog.Tests
 			AddEntries();
 			SetView("All", 0, 0);
 
-			using (Invoice form = Open())
+			using (Invoice form = App.Open<Invoice>())
 			{
 				AdvancedList list = App.Get<AdvancedList>(form, "advlInvoice");
 				string[] handlers = { "mnuViewFilterShowTime_Click", "mnuViewFilterShowExpenses_Click", "mnuViewFilterShowMileage_Click" };
@@ -77,9 +77,9 @@ namespace mTimeLog.Tests
 				{
 					App.Call(form, handlers[kind]);
 					App.Settle();
-					Assert.Equal(new[] { kind.ToString(), kind.ToString() }, Column(list, "EntryType"));
+					Assert.Equal(new[] { kind.ToString(), kind.ToString() }, App.Column(list, "EntryType"));
 					// Entry 3 of each kind is paid.
-					Assert.Equal(new[] { "1", "2" }, Column(list, "EntryID"));
+					Assert.Equal(new[] { "1", "2" }, App.Column(list, "EntryID"));
 				}
 			}
 		}
@@ -91,20 +91,20 @@ namespace mTimeLog.Tests
 			AddEntries();
 			SetView("All", 0, 0);
 
-			using (Invoice form = Open())
+			using (Invoice form = App.Open<Invoice>())
 			{
 				App.Call(form, "mnuViewFilterShowExpenses_Click");
 				App.Call(form, "mnuViewSortDate_Click");
 				App.Call(form, "mnuViewSortAsc_Click");
 				App.Settle();
-				Assert.Equal(new[] { "Bolt", "Acme" }, Column(App.Get<AdvancedList>(form, "advlInvoice"), "ClientName"));
+				Assert.Equal(new[] { "Bolt", "Acme" }, App.Column(App.Get<AdvancedList>(form, "advlInvoice"), "ClientName"));
 			}
 
-			using (Invoice again = Open())
+			using (Invoice again = App.Open<Invoice>())
 			{
 				AdvancedList list = App.Get<AdvancedList>(again, "advlInvoice");
-				Assert.Equal(new[] { "Bolt", "Acme" }, Column(list, "ClientName"));
-				Assert.Equal(new[] { "1", "1" }, Column(list, "EntryType"));
+				Assert.Equal(new[] { "Bolt", "Acme" }, App.Column(list, "ClientName"));
+				Assert.Equal(new[] { "1", "1" }, App.Column(list, "EntryType"));
 				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterShowExpenses").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewFilterShowAll").Checked);
 				Assert.True(App.Get<MenuItem>(again, "mnuViewSortDate").Checked);
@@ -146,23 +146,6 @@ namespace mTimeLog.Tests
 			Global.Settings.SetValue(SettingKeys.InvoiceFolder, "Invoices");
 			if (Directory.Exists(Path.Combine(Location, "Invoices")))
 				Directory.Delete(Path.Combine(Location, "Invoices"), true);
-		}
-
-		private static Invoice Open()
-		{
-			Invoice form = new Invoice();
-			form.Show();
-			App.Settle();
-			return form;
-		}
-
-		private static string[] Column(AdvancedList list, string column)
-		{
-			DataView view = (DataView)list.DataSource;
-			string[] values = new string[view.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = view[i][column].ToString();
-			return values;
 		}
 
 		private static string ReadInvoice(string client, int number)

@@ -19,7 +19,7 @@ namespace mTimeLog.Tests
 			App.FreshDatabase();
 			using (frmLists form = Open(panel))
 			{
-				Assert.Equal(names, Names(Shown(form), column));
+				Assert.Equal(names, App.Names(Shown(form), column));
 				Assert.Equal(-1, List(form).ActiveRowIndex);
 			}
 		}
@@ -37,7 +37,7 @@ namespace mTimeLog.Tests
 				App.Call(form, "btnSave_Click");
 				App.Settle();
 
-				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme" }, Names(Shown(form), "ClientName"));
+				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme" }, App.Names(Shown(form), "ClientName"));
 				Assert.Equal("", Text(form, "txtbxName").Text);
 				DataRow added = Global.Data.ListClients().Rows[3];
 				Assert.Equal("A-1", added["ClientAcctNo"]);
@@ -50,8 +50,8 @@ namespace mTimeLog.Tests
 				App.Call(form, "btnSave_Click");
 				App.Settle();
 
-				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, Names(Global.Data.ListClients(), "ClientName"));
-				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, Names(Shown(form), "ClientName"));
+				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, App.Names(Global.Data.ListClients(), "ClientName"));
+				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, App.Names(Shown(form), "ClientName"));
 			}
 		}
 
@@ -185,7 +185,7 @@ namespace mTimeLog.Tests
 
 				Assert.Equal(new[] { "Please enter a name.", "Please select an item from the list.",
 					"You can't remove and/or edit this field.", "You can't remove and/or edit this field." }, boxes.Texts);
-				Assert.Equal(new[] { "<UnFiled>" }, Names(Global.Data.ListTasks(), "TaskName"));
+				Assert.Equal(new[] { "<UnFiled>" }, App.Names(Global.Data.ListTasks(), "TaskName"));
 			}
 		}
 
@@ -237,14 +237,6 @@ namespace mTimeLog.Tests
 		private static DataTable Shown(frmLists form)
 		{
 			return (DataTable)List(form).DataSource;
-		}
-
-		private static string[] Names(DataTable table, string column)
-		{
-			string[] names = new string[table.Rows.Count];
-			for (int i = 0; i < names.Length; i++)
-				names[i] = table.Rows[i][column].ToString();
-			return names;
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace mTimeLog.Tests
 		[Fact]
 		public void AMileageEntryIsSavedWithItsRateCurrencyReadingsClientAndNotes()
 		{
-			using (Mileage form = Open())
+			using (Mileage form = App.Open<Mileage>())
 			{
 				App.Get<DatePicker>(form, "ctlDPicker1").Value = new DateTime(2026, 12, 1);
 				App.Get<ComboBox>(form, "cbxCurrency").SelectedIndex = 1;
@@ -49,16 +49,16 @@ namespace mTimeLog.Tests
 		[Fact]
 		public void SavedEntriesAreListedWithTotalAndAmountDueAndATappedOneIsLoadedUpdatedAndDeleted()
 		{
-			using (Mileage form = Open())
+			using (Mileage form = App.Open<Mileage>())
 			{
 				Save(form, "0.45", "1200", "1325", 1);
 				App.Get<ComboBox>(form, "cbxCurrency").SelectedIndex = 3;
 				App.Call(form, "chkbxPrivate_Click");
 				Save(form, "0.5", "100", "180", 2);
 				AdvancedList logs = ShowLogs(form);
-				Assert.Equal(new[] { "TestClient1", "TestClient2" }, Column(logs, "ClientName"));
-				Assert.Equal(new[] { "125", "80" }, Column(logs, "MileageTotal"));
-				Assert.Equal(new[] { " 56.25", " 40.00" }, Column(logs, "MileageAmountDue"));
+				Assert.Equal(new[] { "TestClient1", "TestClient2" }, App.Column(logs, "ClientName"));
+				Assert.Equal(new[] { "125", "80" }, App.Column(logs, "MileageTotal"));
+				Assert.Equal(new[] { " 56.25", " 40.00" }, App.Column(logs, "MileageAmountDue"));
 
 				App.Tap(logs, 1);
 				Assert.Equal("0.50", App.Get<TextBox>(form, "txtbxRate").Text);
@@ -75,14 +75,14 @@ namespace mTimeLog.Tests
 				Assert.Equal(2, Global.Data.ListMileage().Rows.Count);
 				using (new MessageBoxes(DialogResult.Yes))
 					App.Call(form, "mnuDelete_Click");
-				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(form), "ClientName"));
+				Assert.Equal(new[] { "TestClient2" }, App.Column(ShowLogs(form), "ClientName"));
 			}
 		}
 
 		[Fact]
 		public void FilterAndSortChangeTheListAndAreStillChosenWhenTheScreenOpensAgain()
 		{
-			using (Mileage form = Open())
+			using (Mileage form = App.Open<Mileage>())
 			{
 				App.Get<DatePicker>(form, "ctlDPicker1").Value = new DateTime(2026, 12, 2);
 				Save(form, "0.45", "10", "20", 1);
@@ -92,28 +92,28 @@ namespace mTimeLog.Tests
 				Save(form, "0.45", "10", "20", 2);
 				ShowLogs(form);
 				Choose(form, "mnuViewFilterUnPaid");
-				Assert.Equal(new[] { "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
 				Choose(form, "mnuViewFilterShowAll");
 				Choose(form, "mnuViewSortDate");
-				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
 				Choose(form, "mnuViewSortAsc");
-				Assert.Equal(new[] { "TestClient1", "TestClient2" }, Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient1", "TestClient2" }, App.Column(App.Get<AdvancedList>(form, "advlMileageLogs"), "ClientName"));
 				Choose(form, "mnuViewFilterPaid");
 			}
-			using (Mileage again = Open())
+			using (Mileage again = App.Open<Mileage>())
 			{
 				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterPaid").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewFilterShowAll").Checked);
 				Assert.True(App.Get<MenuItem>(again, "mnuViewSortDate").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewSortAsc").Checked);
-				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(again), "ClientName"));
+				Assert.Equal(new[] { "TestClient2" }, App.Column(ShowLogs(again), "ClientName"));
 			}
 		}
 
 		[Fact]
 		public void AMissingOrBadRateStartOrStopOrABillableEntryWithoutAClientIsNotSaved()
 		{
-			using (Mileage form = Open())
+			using (Mileage form = App.Open<Mileage>())
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
 			{
 				Save(form, "", "1200", "1325", 1);
@@ -123,14 +123,6 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { "Please enter a mileage rate.", "Please enter a mileage start value.", "Please enter a mileage stop value.", "This mileage is flagged as billable, Please select a client." }, boxes.Texts);
 			}
 			Assert.Equal(0, Global.Data.ListMileage().Rows.Count);
-		}
-
-		private static Mileage Open()
-		{
-			Mileage form = new Mileage();
-			form.Show();
-			App.Settle();
-			return form;
 		}
 
 		private static void Save(Mileage form, string rate, string start, string stop, int client)
@@ -156,15 +148,6 @@ namespace mTimeLog.Tests
 		{
 			App.Get<MenuItem>(form, item).PerformClick();
 			App.Settle();
-		}
-
-		private static string[] Column(AdvancedList list, string column)
-		{
-			DataView rows = (DataView)list.DataSource;
-			string[] values = new string[rows.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = rows[i][column].ToString();
-			return values;
 		}
 	}
 }

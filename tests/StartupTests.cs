@@ -19,11 +19,11 @@ namespace mTimeLog.Tests
 			}
 
 			Assert.True(File.Exists(App.DatabaseFile));
-			Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2" }, Names(Global.Data.ListClients(), "ClientName"));
-			Assert.Equal(new[] { "<UnFiled>" }, Names(Global.Data.ListProjects(), "ProjectName"));
-			Assert.Equal(new[] { "<UnFiled>" }, Names(Global.Data.ListTasks(), "TaskName"));
-			Assert.Equal(new[] { "<UnFiled>" }, Names(Global.Data.ListRateProfile(), "RateProfileName"));
-			Assert.Equal(new[] { "<UnFiled>", "Advertising", "Hotel", "Gas", "Entertainment", "Plain Ticket" }, Names(Global.Data.ListExpenseType(), "ExpenseTypeName"));
+			Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2" }, App.Names(Global.Data.ListClients(), "ClientName"));
+			Assert.Equal(new[] { "<UnFiled>" }, App.Names(Global.Data.ListProjects(), "ProjectName"));
+			Assert.Equal(new[] { "<UnFiled>" }, App.Names(Global.Data.ListTasks(), "TaskName"));
+			Assert.Equal(new[] { "<UnFiled>" }, App.Names(Global.Data.ListRateProfile(), "RateProfileName"));
+			Assert.Equal(new[] { "<UnFiled>", "Advertising", "Hotel", "Gas", "Entertainment", "Plain Ticket" }, App.Names(Global.Data.ListExpenseType(), "ExpenseTypeName"));
 
 			Global.Data.AddTask("Design");
 			using (Form1 second = new Form1())
@@ -41,14 +41,6 @@ namespace mTimeLog.Tests
 
 			Assert.Equal("12 Main St.\r\nSpringfield", reloaded.GetString(SettingKeys.CompanyAddress));
 			Assert.Equal(1042, reloaded.GetInt(SettingKeys.NextInvoiceNumber));
-		}
-
-		private static string[] Names(System.Data.DataTable table, string column)
-		{
-			string[] names = new string[table.Rows.Count];
-			for (int i = 0; i < names.Length; i++)
-				names[i] = table.Rows[i][column].ToString();
-			return names;
 		}
 	}
 }

@@ -45,6 +45,40 @@ namespace mTimeLog.Tests
 		}
 
 		/// <summary>
+		/// Shows a screen and lets its loaders fill it.
+		/// </summary>
+		public static T Open<T>() where T : Form, new()
+		{
+			T form = new T();
+			form.Show();
+			Settle();
+			return form;
+		}
+
+		/// <summary>
+		/// The values of one column in a table's rows, in order.
+		/// </summary>
+		public static string[] Names(System.Data.DataTable table, string column)
+		{
+			string[] names = new string[table.Rows.Count];
+			for (int i = 0; i < names.Length; i++)
+				names[i] = table.Rows[i][column].ToString();
+			return names;
+		}
+
+		/// <summary>
+		/// The values of one column in the rows a list shows, in its order.
+		/// </summary>
+		public static string[] Column(Resco.Controls.AdvancedList.AdvancedList list, string column)
+		{
+			System.Data.DataView rows = (System.Data.DataView)list.DataSource;
+			string[] values = new string[rows.Count];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = rows[i][column].ToString();
+			return values;
+		}
+
+		/// <summary>
 		/// Taps a row of a list, as a finger on the screen would.
 		/// </summary>
 		public static void Tap(Resco.Controls.AdvancedList.AdvancedList list, int row)

@@ -24,7 +24,7 @@ namespace mTimeLog.Tests
 		[Fact]
 		public void ATimeLogEnteredByHandIsSavedWithItsDatesTimesClientAndNotes()
 		{
-			using (TimeLog form = Open())
+			using (TimeLog form = App.Open<TimeLog>())
 			{
 				App.Get<DatePicker>(form, "ctlDPickerStart").Value = Day;
 				App.Get<DatePicker>(form, "ctlDPickerStop").Value = Day.AddDays(1);
@@ -51,7 +51,7 @@ namespace mTimeLog.Tests
 		public void ATimeLogFromTheMainScreenIsListedLoadedWhenTappedAndUpdated()
 		{
 			Record(3, 1);
-			using (TimeLog form = Open())
+			using (TimeLog form = App.Open<TimeLog>())
 			{
 				App.Tap(ShowLogs(form), 0);
 				Assert.Equal("09:00:00", App.Get<TextBox>(form, "txtbxStartTime").Text);
@@ -73,7 +73,7 @@ namespace mTimeLog.Tests
 		{
 			Record(2, 1);
 			Record(3, 1);
-			using (TimeLog form = Open())
+			using (TimeLog form = App.Open<TimeLog>())
 			{
 				App.Tap(ShowLogs(form), 0);
 				using (new MessageBoxes(DialogResult.No))
@@ -81,7 +81,7 @@ namespace mTimeLog.Tests
 				Assert.Equal(2, Global.Data.ListTimeLogs().Rows.Count);
 				using (new MessageBoxes(DialogResult.Yes))
 					App.Call(form, "mnuDelete_Click");
-				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(form), "ClientName"));
+				Assert.Equal(new[] { "TestClient2" }, App.Column(ShowLogs(form), "ClientName"));
 			}
 		}
 
@@ -90,31 +90,31 @@ namespace mTimeLog.Tests
 		{
 			Record(2, 1);
 			Record(3, 3);
-			using (TimeLog form = Open())
+			using (TimeLog form = App.Open<TimeLog>())
 			{
 				ShowLogs(form);
 				Choose(form, "mnuViewFilterUnPaid");
-				Assert.Equal(new[] { "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlTimeLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlTimeLogs"), "ClientName"));
 				Choose(form, "mnuViewFilterShowAll");
 				Choose(form, "mnuViewSortClients");
 				Choose(form, "mnuViewSortAsc");
-				Assert.Equal(new[] { "TestClient2", "TestClient1" }, Column(App.Get<AdvancedList>(form, "advlTimeLogs"), "ClientName"));
+				Assert.Equal(new[] { "TestClient2", "TestClient1" }, App.Column(App.Get<AdvancedList>(form, "advlTimeLogs"), "ClientName"));
 				Choose(form, "mnuViewFilterPaid");
 			}
-			using (TimeLog again = Open())
+			using (TimeLog again = App.Open<TimeLog>())
 			{
 				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterPaid").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewFilterShowAll").Checked);
 				Assert.True(App.Get<MenuItem>(again, "mnuViewSortClients").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewSortAsc").Checked);
-				Assert.Equal(new[] { "TestClient2" }, Column(ShowLogs(again), "ClientName"));
+				Assert.Equal(new[] { "TestClient2" }, App.Column(ShowLogs(again), "ClientName"));
 			}
 		}
 
 		[Fact]
 		public void AMissingOrBadTimeOrABillableTimeLogWithoutAClientIsNotSaved()
 		{
-			using (TimeLog form = Open())
+			using (TimeLog form = App.Open<TimeLog>())
 			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
 			{
 				Save(form, "", "10:30", 1);
@@ -131,14 +131,6 @@ namespace mTimeLog.Tests
 		private static void Record(int client, int billingStatus)
 		{
 			Global.Data.AddTimeLog(Convert.ToDateTime("09:00:00"), Convert.ToDateTime("10:30:00"), Day, Day, true, false, "", client, 1, 1, billingStatus, false);
-		}
-
-		private static TimeLog Open()
-		{
-			TimeLog form = new TimeLog();
-			form.Show();
-			App.Settle();
-			return form;
 		}
 
 		private static void Save(TimeLog form, string start, string stop, int client)
@@ -163,15 +155,6 @@ namespace mTimeLog.Tests
 		{
 			App.Get<MenuItem>(form, item).PerformClick();
 			App.Settle();
-		}
-
-		private static string[] Column(AdvancedList list, string column)
-		{
-			DataView rows = (DataView)list.DataSource;
-			string[] values = new string[rows.Count];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = rows[i][column].ToString();
-			return values;
 		}
 	}
 }
