@@ -46,11 +46,13 @@ namespace mTimeLog.Tests
 				Tap(form, 3);
 				Assert.Equal("Acme", Text(form, "txtbxName").Text);
 				Assert.Equal("A-1", Text(form, "txtbxAcctNo").Text);
+				Assert.Equal("Standard", App.Get<ComboBox>(form, "cbxOptions").Text);
 				Text(form, "txtbxName").Text = "Acme Ltd";
 				App.Call(form, "btnSave_Click");
 				App.Settle();
 
 				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, App.Names(Global.Data.ListClients(), "ClientName"));
+				Assert.Equal(2, Global.Data.ListClients().Rows[3]["RateProfileID"]);
 				Assert.Equal(new[] { "<UnFiled>", "TestClient1", "TestClient2", "Acme Ltd" }, App.Names(Shown(form), "ClientName"));
 			}
 		}

@@ -214,8 +214,6 @@ namespace mTimeLog
                 txtbxTaxe1.Visible = false;
                 txtbxTaxe2.Visible = false;
                 txtbxLunchBreak.Visible = false;
-                // The combo is hidden for tasks, yet adlList_RowSelect still sets its
-                // SelectedValue from RateProfileID.
                 cbxOptions.Visible = false;
                 adlList.SelectedTemplateIndex = 14;
                 UserInterface clsMyUI = new UserInterface();
@@ -967,6 +965,7 @@ namespace mTimeLog
                     txtbxAcctNo.Text = (adlList.SelectedRow["ClientAcctNo"]).ToString();
                     txtbxClientContact.Text = (adlList.SelectedRow["ClientContact"]).ToString();
                     txtbxClientContactPhone.Text = (adlList.SelectedRow["ClientContactPhone"]).ToString();
+                    cbxOptions.SelectedValue = adlList.SelectedRow["RateProfileID"];
 
                 }
                 else if (mylistpanel == 2)
@@ -986,7 +985,6 @@ namespace mTimeLog
                 else if (mylistpanel == 3)
                 {
                     txtbxName.Text = (adlList.SelectedRow["TaskName"]).ToString();
-                    cbxOptions.SelectedValue = (adlList.SelectedRow["RateProfileID"]).ToString();
                 }
                 else if (mylistpanel == 5)
                 {

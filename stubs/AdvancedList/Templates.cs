@@ -141,7 +141,7 @@ namespace Resco.Controls.AdvancedList
 
     /// <summary>
     /// One row of the list: a copy of a data row's values, read by column name, plus the index
-    /// of the template it is drawn with. A name the data lacks reads as an empty string.
+    /// of the template it is drawn with.
     /// </summary>
     public class Row
     {
@@ -159,13 +159,7 @@ namespace Resco.Controls.AdvancedList
 
         public object this[string columnName]
         {
-            get
-            {
-                int i;
-                if (columnName != null && columns.TryGetValue(columnName, out i))
-                    return values[i];
-                return "";
-            }
+            get { return values[columns[columnName]]; }
         }
     }
 
