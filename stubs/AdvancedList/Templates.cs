@@ -64,10 +64,7 @@ namespace Resco.Controls.AdvancedList
             if (string.IsNullOrEmpty(FormatString))
                 text = value == null ? "" : value.ToString();
             else
-            {
-                try { text = string.Format(CultureInfo.CurrentCulture, FormatString, value); }
-                catch (FormatException) { text = value == null ? "" : value.ToString(); }
-            }
+                text = string.Format(CultureInfo.CurrentCulture, FormatString, value);
             if (text.Length == 0)
                 return;
             using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
@@ -87,7 +84,7 @@ namespace Resco.Controls.AdvancedList
     }
 
     /// <summary>
-    /// Shows ImageList.Images[value]; -1, an empty value or an index outside the list shows
+    /// Shows ImageList.Images[value]; -1, a null value or an index outside the list shows
     /// nothing. With AutoTransparent the colour of the image's top-left pixel is left out.
     /// </summary>
     public class ImageCell : Cell
@@ -99,9 +96,7 @@ namespace Resco.Controls.AdvancedList
         {
             if (ImageList == null || value == null || value is DBNull)
                 return;
-            int index;
-            try { index = Convert.ToInt32(value, CultureInfo.InvariantCulture); }
-            catch (Exception) { return; }
+            int index = Convert.ToInt32(value, CultureInfo.InvariantCulture);
             if (index < 0 || index >= ImageList.Images.Count)
                 return;
             Image image = ImageList.Images[index];

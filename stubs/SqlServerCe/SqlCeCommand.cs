@@ -8,14 +8,9 @@ namespace System.Data.SqlServerCe
     /// <summary>A SQL statement to run on an open connection.</summary>
     public class SqlCeCommand
     {
-        public SqlCeCommand()
-        {
-            CommandType = CommandType.Text;
-        }
-
         public SqlCeConnection Connection { get; set; }
 
-        /// <summary>Only CommandType.Text is supported.</summary>
+        /// <summary>Kept for the callers; every command runs as SQL text.</summary>
         public CommandType CommandType { get; set; }
 
         public string CommandText { get; set; }
@@ -53,14 +48,6 @@ namespace System.Data.SqlServerCe
 
         private SqliteCommand Prepare()
         {
-            if (Connection == null)
-            {
-                throw new InvalidOperationException("The command has no connection.");
-            }
-            if (CommandType != CommandType.Text)
-            {
-                throw new NotSupportedException("Only CommandType.Text is supported.");
-            }
             SqliteConnection inner = Connection.Inner;
             return new SqliteCommand(SqlDialect.Translate(CommandText, inner), inner);
         }

@@ -39,13 +39,8 @@ namespace System.Data.SqlServerCe
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
             builder.ConnectionString = connectionString;
-            object value;
-            if (!builder.TryGetValue("Data Source", out value) || string.IsNullOrEmpty(value as string))
-            {
-                throw new ArgumentException("The connection string names no Data Source.", "connectionString");
-            }
             // The program names its files with the device's backslashes.
-            return ((string)value).Replace('\\', Path.DirectorySeparatorChar);
+            return ((string)builder["Data Source"]).Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 }

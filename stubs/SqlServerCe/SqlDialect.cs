@@ -31,10 +31,6 @@ namespace System.Data.SqlServerCe
 
         internal static string Translate(string sql, SqliteConnection connection)
         {
-            if (string.IsNullOrEmpty(sql))
-            {
-                return sql;
-            }
             if (CreateIndex.IsMatch(sql))
             {
                 return CreateIndex.Replace(sql, "$1$2_$4$3$4", 1);
