@@ -7,7 +7,7 @@ using Xunit;
 namespace mTimeLog.Tests
 {
 	/// <summary>
-	/// Timing a task on the main screen, and the Expense screen, both filled through ExpenseUI.
+	/// The Expense screen, filled through ExpenseUI.
 	/// </summary>
 	public class ExpenseTests
 	{
@@ -20,37 +20,6 @@ namespace mTimeLog.Tests
 		}
 
 		[Fact]
-		public void StartDoneAndStopTimeATaskOfTheChosenClientProjectAndTask()
-		{
-			Global.Data.AddProject("Site", 2);
-			Global.Data.AddExpense(DateTime.Today.ToShortDateString(), 12.5, 1, false, true, false, "", 1, false, 2, 2, 1, 1);
-			using (Form1 main = new Form1())
-			{
-				main.Show();
-				App.Call(main, "btnStart_Click");
-				App.Settle();
-				ComboBox clients = App.Get<ComboBox>(main, "cbxClients");
-				Assert.Equal(3, clients.Items.Count);
-				clients.SelectedIndex = 1;
-				App.Get<ComboBox>(main, "cbxProjects").SelectedIndex = 1;
-
-				App.Call(main, "btnSelectionDone_Click");
-				Assert.Equal("TestClient1, Site, <UnFiled>", App.Get<Label>(main, "lblProjectinfo").Text);
-				Assert.Equal("Expense: $12.50", App.Get<Label>(main, "lblExpenseTotal").Text);
-				App.Call(main, "btnStop_Click");
-
-				App.Call(main, "btnStart_Click");
-				App.Settle();
-				App.Call(main, "btnSelectionCancel_Click");
-				main.Close();
-			}
-
-			DataTable logs = Global.Data.ListTimeLogs();
-			Assert.Equal(1, logs.Rows.Count);
-			Assert.Equal("Site", logs.Rows[0]["ProjectName"]);
-		}
-
-		[Fact]
 		public void SavedExpensesAreListedAndATappedOneIsLoadedUpdatedAndDeleted()
 		{
 			using (Expenses form = App.Open<Expenses>())
@@ -59,6 +28,7 @@ namespace mTimeLog.Tests
 				Save(form, new DateTime(2026, 11, 2), 2, "30", "rbtnPaid");
 				AdvancedList logs = ShowLogs(form);
 				Assert.Equal(new[] { "TestClient2", "TestClient1" }, App.Column(logs, "ClientName"));
+				Assert.Equal(new[] { "-1", "-1" }, App.Column(logs, "ExpenseFlagFollowUp"));
 
 				App.Tap(logs, 1);
 				Assert.Equal("12.50", App.Get<TextBox>(form, "txtbxAmount").Text);

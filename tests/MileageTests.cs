@@ -44,6 +44,7 @@ namespace mTimeLog.Tests
 			Assert.Equal(true, entry["MileageFollowUp"]);
 			Assert.Equal(2, entry["MileageBillingStatus"]);
 			Assert.Equal("Site visit, it's done", entry["MileageNote"]);
+			Assert.Equal("0", Global.Data.ListMileage().Rows[0]["MileageFlagFollowUp"]);
 		}
 
 		[Fact]

@@ -96,7 +96,11 @@ namespace mTimeLog.Tests
 			DateTime day = new DateTime(2026, 12, 10);
 			foreach (int status in new[] { 1, 3 })
 				foreach (DateTime date in new[] { day.AddDays(-1), day })
+				{
 					Global.Data.AddExpense(date.ToShortDateString(), 1, 1, false, true, false, "", status, false, 1, 1, 1, 1);
+					Global.Data.AddMileage(date.ToShortDateString(), 1, 1, 1, 1, 1, 0, 1, true, false, "", status, false);
+					Global.Data.AddTimeLog(date, date, date, date, true, false, "", 1, 1, 1, status, false);
+				}
 
 			using (Form1 main = new Form1())
 			using (new MessageBoxes(DialogResult.Yes))
@@ -105,11 +109,17 @@ namespace mTimeLog.Tests
 				App.Get<RadioButton>(main, "rbtnPaidItems").Checked = true;
 				App.Call(main, "btnPurge_Click");
 				Assert.Equal(3, Global.Data.ListExpenses().Rows.Count);
+				Assert.Equal(3, Global.Data.ListMileage().Rows.Count);
+				Assert.Equal(3, Global.Data.ListTimeLogs().Rows.Count);
 
 				App.Get<RadioButton>(main, "rbtnAllItems").Checked = true;
 				App.Call(main, "btnPurge_Click");
 				Assert.Equal(2, Global.Data.ListExpenses().Select("ExpenseDate = #12/10/2026#").Length);
 				Assert.Equal(2, Global.Data.ListExpenses().Rows.Count);
+				Assert.Equal(2, Global.Data.ListMileage().Select("MileageDate = #12/10/2026#").Length);
+				Assert.Equal(2, Global.Data.ListMileage().Rows.Count);
+				Assert.Equal(2, Global.Data.ListTimeLogs().Select("TimeLogStartDate = #12/10/2026#").Length);
+				Assert.Equal(2, Global.Data.ListTimeLogs().Rows.Count);
 
 				App.Call(main, "mnuToolsPurge_Click");
 				App.Call(main, "btnPurgeCancel_Click");
