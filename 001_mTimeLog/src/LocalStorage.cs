@@ -8,8 +8,8 @@ namespace mTimeLog
 		/// <summary>
 		/// Holds all access to the local SQL Server Compact file. It creates the schema with its
 		/// seed rows, offers list, add, update and delete for each table, and purges old entries.
-		/// All SQL is built as text, with string values passed through GetDatabaseString. Errors go
-		/// to HandleError, which rethrows.
+		/// All SQL is built as text, with string values passed through GetDatabaseString; the purge
+		/// date alone is a parameter. Errors go to HandleError, which rethrows.
 		/// </summary>
 		public class LocalStorage
 		{
@@ -346,12 +346,13 @@ namespace mTimeLog
                 }
             }
 
-            private void ExecuteNonQuery(string sql)
+            private void ExecuteNonQuery(string sql, params SqlCeParameter[] parameters)
             {
                 try
                 {
                     SqlCeCommand cmd = GetCommand();
                     cmd.CommandText = sql;
+                    cmd.Parameters.AddRange(parameters);
                     cmd.ExecuteNonQuery();
                 }
                 catch (Exception ex)
@@ -467,9 +468,10 @@ namespace mTimeLog
                     m_cmd.Connection = this.m_con;
                     m_cmd.CommandType = CommandType.Text;
                 }
-                // One command object serves every statement on this connection, so its text is
-                // reset before each use.
+                // One command object serves every statement on this connection, so its text and
+                // parameters are reset before each use.
                 m_cmd.CommandText = string.Empty;
+                m_cmd.Parameters.Clear();
 
                 return m_cmd;
             }
@@ -1233,15 +1235,15 @@ namespace mTimeLog
                 // their start date.
                 if (paiditems == 1)
                 {
-                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageBillingStatus = " + 3 + " AND MileageDate < #" + beforedate.ToShortDateString() + "#");
-                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogBillingStatus = " + 3 + " AND TimeLogStartDate < #" + beforedate.ToShortDateString() + "#");
-                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseBillingStatus = " + 3 + " AND ExpenseDate < #" + beforedate.ToShortDateString() + "#");
+                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageBillingStatus = " + 3 + " AND MileageDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogBillingStatus = " + 3 + " AND TimeLogStartDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseBillingStatus = " + 3 + " AND ExpenseDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
                 }
                 else
                 {
-                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageDate < #" + beforedate.ToShortDateString() + "#");
-                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogStartDate < #" + beforedate.ToShortDateString() + "#");
-                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseDate < #" + beforedate.ToShortDateString() + "#");
+                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogStartDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
                 }
             }
 

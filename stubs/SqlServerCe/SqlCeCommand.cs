@@ -1,6 +1,7 @@
 // A stand-in for SQL Server Compact's ADO.NET provider, backed by SQLite.
 // Runs one SQL statement, rewritten into SQLite's dialect, on a connection.
 using System;
+using System.Globalization;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -14,6 +15,14 @@ namespace System.Data.SqlServerCe
         public CommandType CommandType { get; set; }
 
         public string CommandText { get; set; }
+
+        private readonly SqlCeParameterCollection parameters = new SqlCeParameterCollection();
+
+        /// <summary>Values bound to the @names in CommandText.</summary>
+        public SqlCeParameterCollection Parameters
+        {
+            get { return parameters; }
+        }
 
         public int ExecuteNonQuery()
         {
@@ -49,7 +58,14 @@ namespace System.Data.SqlServerCe
         private SqliteCommand Prepare()
         {
             SqliteConnection inner = Connection.Inner;
-            return new SqliteCommand(SqlDialect.Translate(CommandText, inner), inner);
+            SqliteCommand command = new SqliteCommand(SqlDialect.Translate(CommandText, inner), inner);
+            foreach (SqlCeParameter parameter in parameters)
+            {
+                // Dates are bound in the form the file holds them, so they compare in time order.
+                object value = parameter.Value is DateTime ? ((DateTime)parameter.Value).ToString(SqlDialect.DateFormat, CultureInfo.InvariantCulture) : parameter.Value;
+                command.Parameters.AddWithValue(parameter.ParameterName, value);
+            }
+            return command;
         }
     }
 }

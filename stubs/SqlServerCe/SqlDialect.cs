@@ -9,9 +9,8 @@ using Mono.Data.Sqlite;
 namespace System.Data.SqlServerCe
 {
     /// <summary>
-    /// Three rewrites, applied to one statement at a time:
+    /// Two rewrites, applied to one statement at a time:
     /// index names are made unique per table, as they are in SQL Server Compact;
-    /// #date# literals become quoted sortable dates;
     /// a quoted literal that INSERT or UPDATE assigns to a column declared DateTime is read in
     /// the current culture and stored as a sortable date, which compares and orders as text in
     /// time order and reads back as a DateTime.
@@ -24,8 +23,8 @@ namespace System.Data.SqlServerCe
         private static readonly Regex CreateIndex = new Regex(
             @"^(\s*CREATE\s+(?:UNIQUE\s+)?INDEX\s+)(\w+)(\s+ON\s+)(\w+)", RegexOptions.IgnoreCase);
 
-        // A quoted literal, a #date# literal, a word, a run of blanks, or any other character.
-        private static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|#[^#']*#|\w+|\s+|.", RegexOptions.Singleline);
+        // A quoted literal, a word, a run of blanks, or any other character.
+        private static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|\w+|\s+|.", RegexOptions.Singleline);
 
         private static readonly Regex Name = new Regex(@"^\w+$");
 
@@ -37,16 +36,6 @@ namespace System.Data.SqlServerCe
             }
 
             Statement statement = new Statement(sql);
-            for (int i = 0; i < statement.Count; i++)
-            {
-                string word = statement[i];
-                DateTime date;
-                if (word.Length > 1 && word[0] == '#' && TryParseDate(word.Substring(1, word.Length - 2), out date))
-                {
-                    statement[i] = Quote(date);
-                }
-            }
-
             if (statement.Is(0, "INSERT") && statement.Is(1, "INTO") && statement[3] == "(")
             {
                 ConvertInsert(statement, DateColumns(connection, statement[2]));
