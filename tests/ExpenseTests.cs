@@ -81,6 +81,17 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { "Please enter an amount for this expense.", "This expense is flagged as billable, Please select a client." }, boxes.Texts);
 			}
 			Assert.Equal(0, Global.Data.ListExpenses().Rows.Count);
+
+			// A Save before the lists are filled fails, and says so.
+			using (Expenses early = new Expenses())
+			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+			{
+				early.Show();
+				App.Get<TextBox>(early, "txtbxAmount").Text = "10";
+				App.Call(early, "btnSave_Click");
+				Assert.StartsWith("Error message", Assert.Single(boxes.Texts));
+			}
+			Assert.Equal(0, Global.Data.ListExpenses().Rows.Count);
 		}
 
 		private static void Save(Expenses form, DateTime date, int client, string amount, string status)

@@ -192,7 +192,7 @@ namespace mTimeLog.Tests
 		}
 
 		[Fact]
-		public void ANonNumericHourlyRateShowsItsMessageAndSavesNothing()
+		public void ANonNumericRateShowsAMessageAndSavesNothing()
 		{
 			App.FreshDatabase();
 			using (frmLists form = Open(4))
@@ -201,8 +201,12 @@ namespace mTimeLog.Tests
 				Text(form, "txtbxName").Text = "Standard";
 				Text(form, "txtbxHourlyRate").Text = "abc";
 				App.Call(form, "btnSave_Click");
+				Text(form, "txtbxHourlyRate").Text = "45";
+				Text(form, "txtbxOvertimeRate").Text = "abc";
+				App.Call(form, "btnSave_Click");
 
-				Assert.Equal(new[] { "Please enter a profile rate." }, boxes.Texts);
+				Assert.Equal("Please enter a profile rate.", boxes.Texts[0]);
+				Assert.StartsWith("Error message", boxes.Texts[1]);
 				Assert.Equal(1, Global.Data.ListRateProfile().Rows.Count);
 				Assert.Equal("Standard", Text(form, "txtbxName").Text);
 			}

@@ -124,6 +124,16 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { "Please enter a mileage rate.", "Please enter a mileage start value.", "Please enter a mileage stop value.", "This mileage is flagged as billable, Please select a client." }, boxes.Texts);
 			}
 			Assert.Equal(0, Global.Data.ListMileage().Rows.Count);
+
+			// A Save before the lists are filled fails, and says so.
+			using (Mileage early = new Mileage())
+			using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+			{
+				early.Show();
+				Save(early, "0.45", "1200", "1325", -1);
+				Assert.StartsWith("Error message", Assert.Single(boxes.Texts));
+			}
+			Assert.Equal(0, Global.Data.ListMileage().Rows.Count);
 		}
 
 		private static void Save(Mileage form, string rate, string start, string stop, int client)

@@ -458,7 +458,7 @@ namespace mTimeLog
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
 			// Set only after the amount parses, so the catch below can tell a bad amount from a
-			// later failure. Only a bad amount shows a message.
+			// later failure, which is shown as an error.
 			bool bAmountCorrect=false;
 			bool bReceipt,bBillable,bPrivate,bFollowUp;
 			int intBS = 0;  //Billing Status
@@ -524,13 +524,17 @@ namespace mTimeLog
 
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
 				if (!(bAmountCorrect)) // if amount is not a number
 				{
 					MessageBox.Show("Please enter an amount for this expense." , "Save Entry" , MessageBoxButtons.OK , MessageBoxIcon.Asterisk , MessageBoxDefaultButton.Button1);
 					this.txtbxAmount.Text="";
 					this.txtbxAmount.Focus();			
+				}
+				else
+				{
+					Global.HandleError(this, ex);
 				}
 			}
 		}

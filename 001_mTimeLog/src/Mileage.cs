@@ -505,7 +505,7 @@ namespace mTimeLog
 			// The three flags record how far parsing got, so the catch can name the first of rate,
 			// start or stop that failed to parse as a double in the current culture. An empty box
 			// fails too. An exception raised after all three pass, for example from AddMileage or
-			// UpdateMileage, shows no message and leaves the form as it was.
+			// UpdateMileage, is shown as an error and leaves the form as it was.
 			try
 			{
 				double.Parse(this.txtbxRate.Text);
@@ -598,7 +598,7 @@ namespace mTimeLog
 				}
 
 			}
-			catch
+			catch (Exception ex)
 			{
 				if(!(rPassed))
 				{
@@ -617,6 +617,10 @@ namespace mTimeLog
 					MessageBox.Show("Please enter a mileage stop value." , "Save Entry", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 					this.txtbxStop.Text = "";
 					this.txtbxStop.Focus();
+				}
+				else
+				{
+					Global.HandleError(this, ex);
 				}
 			}
 		}

@@ -539,8 +539,8 @@ namespace mTimeLog
                     {
                         System.Convert.ToDouble(txtbxHourlyRate.Text); //Test if not a number
 
-                        // From here on flginputerr is true, so any later exception ends in the
-                        // catch with no message. That covers an overtime or tax that is not a
+                        // From here on flginputerr is true, so any later exception is shown as an
+                        // error by the catch. That covers an overtime or tax that is not a
                         // number, a lunch break such as 1.5 that Convert.ToInt32 rejects, or an
                         // error from the data call. When a conversion fails, the entry is not
                         // written, because the arguments are converted before the call.
@@ -605,12 +605,16 @@ namespace mTimeLog
                         txtbxLunchBreak.Text = "";
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // Shown only when the hourly rate failed to parse.
+                        // Asks for the hourly rate when it failed to parse.
                         if (flginputerr == false)
                         {
                             MessageBox.Show("Please enter a profile rate.", "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                        }
+                        else
+                        {
+                            Global.HandleError(this, ex);
                         }
                     }
 
