@@ -46,6 +46,9 @@ namespace mTimeLog.Tests
 			{
 				main.Show();
 				App.Call(main, "btnStart_Click");
+				// Done before the lists are filled keeps the choice open.
+				App.Call(main, "btnSelectionDone_Click");
+				Assert.True(App.Get<Panel>(main, "pnlTimeLogclntSelection").Visible);
 				App.Settle();
 				ComboBox clients = App.Get<ComboBox>(main, "cbxClients");
 				Assert.Equal(3, clients.Items.Count);

@@ -855,6 +855,9 @@ namespace mTimeLog
 		///</remarks>
 		private void btnSelectionDone_Click(object sender, System.EventArgs e)
 		{
+			// Until the loader has filled the three lists there is nothing selected to use.
+			if (cbxClients.SelectedValue == null || cbxProjects.SelectedValue == null || cbxTasks.SelectedValue == null)
+				return;
 			double dblBalanceTemp = Global.Data.ListNonPaidExpenses(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
 			double dblBalanceTemp1 = Global.Data.ListNonPaidMileage(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
 			
