@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
 using Xunit;
@@ -31,6 +32,7 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { "-1", "-1" }, App.Column(logs, "ExpenseFlagFollowUp"));
 
 				App.Tap(logs, 1);
+				Assert.Equal(Color.RoyalBlue.ToArgb(), App.PaintedAt(logs, 3, 50).ToArgb());
 				Assert.Equal("12.50", App.Get<TextBox>(form, "txtbxAmount").Text);
 				Assert.Equal(new DateTime(2026, 12, 1), App.Get<DatePicker>(form, "ctlDPicker1").Value);
 				App.Get<TextBox>(form, "txtbxAmount").Text = "13.75";

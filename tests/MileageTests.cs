@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Resco.Controls.AdvancedList;
 using Xunit;
@@ -62,6 +63,7 @@ namespace mTimeLog.Tests
 				Assert.Equal(new[] { " 56.25", " 40.00" }, App.Column(logs, "MileageAmountDue"));
 
 				App.Tap(logs, 1);
+				Assert.Equal(Color.RoyalBlue.ToArgb(), App.PaintedAt(logs, 3, 50).ToArgb());
 				Assert.Equal("0.50", App.Get<TextBox>(form, "txtbxRate").Text);
 				Assert.Equal("EURO", App.Get<ComboBox>(form, "cbxCurrency").Text);
 				Assert.True(App.Get<CheckBox>(form, "chkbxPrivate").Checked);

@@ -92,6 +92,20 @@ namespace mTimeLog.Tests
 		}
 
 		/// <summary>
+		/// The colour a control paints at one of its points.
+		/// </summary>
+		public static System.Drawing.Color PaintedAt(Control control, int x, int y)
+		{
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+			{
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+					control.GetType().GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(control, new object[] { new PaintEventArgs(g, control.ClientRectangle) });
+				return bitmap.GetPixel(x, y);
+			}
+		}
+
+		/// <summary>
 		/// Lets the form's worker threads finish and their Invoke calls run.
 		/// </summary>
 		public static void Settle()

@@ -993,6 +993,7 @@ namespace mTimeLog
 			Resco.Controls.AdvancedList.TextCell textCell5 = new Resco.Controls.AdvancedList.TextCell();
 			Resco.Controls.AdvancedList.TextCell textCell6 = new Resco.Controls.AdvancedList.TextCell();
 			Resco.Controls.AdvancedList.RowTemplate rowTemplate2 = new Resco.Controls.AdvancedList.RowTemplate();
+			Resco.Controls.AdvancedList.RowTemplate rowTemplate3 = new Resco.Controls.AdvancedList.RowTemplate();
 			Resco.Controls.AdvancedList.ImageCell imageCell3 = new Resco.Controls.AdvancedList.ImageCell();
 			Resco.Controls.AdvancedList.ImageCell imageCell4 = new Resco.Controls.AdvancedList.ImageCell();
 			Resco.Controls.AdvancedList.TextCell textCell7 = new Resco.Controls.AdvancedList.TextCell();
@@ -1404,8 +1405,16 @@ namespace mTimeLog
 			rowTemplate2.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(108)), ((System.Byte)(138)), ((System.Byte)(176)));
 			rowTemplate2.Height = 48;
 			rowTemplate2.Name = "ExpenseLogsNonEven";
+			// The active row, SelectedTemplateIndex 2: the second template's cells in white on royal blue.
+			rowTemplate3.BackColor = System.Drawing.Color.RoyalBlue;
+			foreach (Resco.Controls.AdvancedList.Cell cell in rowTemplate2.CellTemplates)
+				rowTemplate3.CellTemplates.Add(cell);
+			rowTemplate3.ForeColor = System.Drawing.Color.White;
+			rowTemplate3.Height = 48;
+			rowTemplate3.Name = "ExpenseLogsActive";
 			this.advlExpenseLogs.Templates.Add(rowTemplate1);
 			this.advlExpenseLogs.Templates.Add(rowTemplate2);
+			this.advlExpenseLogs.Templates.Add(rowTemplate3);
 			this.advlExpenseLogs.ValidateData += new Resco.Controls.AdvancedList.ValidateDataEventHandler(this.advlExpenseLogs_ValidateData);
 			this.advlExpenseLogs.RowSelect += new Resco.Controls.AdvancedList.RowEventHandler(this.advlExpenseLogs_RowSelect);
 			// 

@@ -1109,6 +1109,7 @@ namespace mTimeLog
 			Resco.Controls.AdvancedList.TextCell textCell8 = new Resco.Controls.AdvancedList.TextCell();
 			Resco.Controls.AdvancedList.TextCell textCell9 = new Resco.Controls.AdvancedList.TextCell();
 			Resco.Controls.AdvancedList.RowTemplate rowTemplate2 = new Resco.Controls.AdvancedList.RowTemplate();
+			Resco.Controls.AdvancedList.RowTemplate rowTemplate3 = new Resco.Controls.AdvancedList.RowTemplate();
 			Resco.Controls.AdvancedList.ImageCell imageCell3 = new Resco.Controls.AdvancedList.ImageCell();
 			Resco.Controls.AdvancedList.ImageCell imageCell4 = new Resco.Controls.AdvancedList.ImageCell();
 			Resco.Controls.AdvancedList.TextCell textCell12 = new Resco.Controls.AdvancedList.TextCell();
@@ -1433,8 +1434,16 @@ namespace mTimeLog
 			rowTemplate2.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(108)), ((System.Byte)(138)), ((System.Byte)(176)));
 			rowTemplate2.Height = 48;
 			rowTemplate2.Name = "MileageLogsNonEven";
+			// The active row, SelectedTemplateIndex 2: the second template's cells in white on royal blue.
+			rowTemplate3.BackColor = System.Drawing.Color.RoyalBlue;
+			foreach (Resco.Controls.AdvancedList.Cell cell in rowTemplate2.CellTemplates)
+				rowTemplate3.CellTemplates.Add(cell);
+			rowTemplate3.ForeColor = System.Drawing.Color.White;
+			rowTemplate3.Height = 48;
+			rowTemplate3.Name = "MileageLogsActive";
 			this.advlMileageLogs.Templates.Add(rowTemplate1);
 			this.advlMileageLogs.Templates.Add(rowTemplate2);
+			this.advlMileageLogs.Templates.Add(rowTemplate3);
 			this.advlMileageLogs.ValidateData += new Resco.Controls.AdvancedList.ValidateDataEventHandler(this.advlMileageLogs_ValidateData);
 			this.advlMileageLogs.RowSelect += new Resco.Controls.AdvancedList.RowEventHandler(this.advlMileageLogs_RowSelect);
 			this.btnpnlLogDetails.Parent = pnlMileageLog;
