@@ -23,7 +23,7 @@ namespace mTimeLog.Tests
 			using (Invoice form = App.Open<Invoice>())
 			{
 				AdvancedList list = App.Get<AdvancedList>(form, "advlInvoice");
-				Assert.Equal(new[] { "Acme", "Acme", "Acme", "Bolt", "Bolt", "Bolt" }, App.Column(list, "ClientName"));
+				Assert.Equal(new[] { "Acme", "Acme", "Acme", "Bolt/Nut", "Bolt/Nut", "Bolt/Nut" }, App.Column(list, "ClientName"));
 				for (int row = 0; row < 6; row++)
 					App.Tap(list, row);
 				App.Call(form, "btnSaveToFile_Click");
@@ -36,8 +36,9 @@ namespace mTimeLog.Tests
 			Assert.Contains(">Hotel<", acme);
 			Assert.DoesNotContain("Beta", acme);
 			// Time 1 h × 50 gives 56.44; Due adds 7.50 and 5.00.
-			string bolt = ReadInvoice("Bolt", 13);
-			AssertSections(bolt, "&nbsp;13&nbsp;", "&nbsp;Bolt</TD>", "$56.44", "$68.94");
+			// The slash can't stand in a folder name, so Bolt/Nut's invoices go to Bolt_Nut.
+			string bolt = ReadInvoice("Bolt_Nut", 13);
+			AssertSections(bolt, "&nbsp;13&nbsp;", "&nbsp;Bolt/Nut</TD>", "$56.44", "$68.94");
 			Assert.Contains(">Gas<", bolt);
 			Assert.DoesNotContain("Alpha", bolt);
 			Assert.Equal(14, Global.Settings.GetInt(SettingKeys.NextInvoiceNumber));
@@ -97,13 +98,13 @@ namespace mTimeLog.Tests
 				App.Call(form, "mnuViewSortDate_Click");
 				App.Call(form, "mnuViewSortAsc_Click");
 				App.Settle();
-				Assert.Equal(new[] { "Bolt", "Acme" }, App.Column(App.Get<AdvancedList>(form, "advlInvoice"), "ClientName"));
+				Assert.Equal(new[] { "Bolt/Nut", "Acme" }, App.Column(App.Get<AdvancedList>(form, "advlInvoice"), "ClientName"));
 			}
 
 			using (Invoice again = App.Open<Invoice>())
 			{
 				AdvancedList list = App.Get<AdvancedList>(again, "advlInvoice");
-				Assert.Equal(new[] { "Bolt", "Acme" }, App.Column(list, "ClientName"));
+				Assert.Equal(new[] { "Bolt/Nut", "Acme" }, App.Column(list, "ClientName"));
 				Assert.Equal(new[] { "1", "1" }, App.Column(list, "EntryType"));
 				Assert.True(App.Get<MenuItem>(again, "mnuViewFilterShowExpenses").Checked);
 				Assert.False(App.Get<MenuItem>(again, "mnuViewFilterShowAll").Checked);
@@ -114,7 +115,7 @@ namespace mTimeLog.Tests
 		}
 
 		/// <summary>
-		/// Clients Acme (4, project Alpha 2) and Bolt (5, project Beta 3) on a rate of 50 with taxes
+		/// Clients Acme (4, project Alpha 2) and Bolt/Nut (5, project Beta 3) on a rate of 50 with taxes
 		/// of 5 % and 7.5 %: a time log, an expense and a mileage unpaid for each, and the third of
 		/// each kind paid. Bolt's expense is the later one.
 		/// </summary>
@@ -122,7 +123,7 @@ namespace mTimeLog.Tests
 		{
 			Global.Data.AddRateProfile("Standard", 50, 75, 0.05, 0.075, 0);
 			Global.Data.AddClient("Acme", 2, "", "", "", "");
-			Global.Data.AddClient("Bolt", 2, "", "", "", "");
+			Global.Data.AddClient("Bolt/Nut", 2, "", "", "", "");
 			Global.Data.AddProject("Alpha", 4);
 			Global.Data.AddProject("Beta", 5);
 			DateTime day = new DateTime(2024, 3, 5);

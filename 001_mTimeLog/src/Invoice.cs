@@ -735,6 +735,19 @@ namespace mTimeLog
             }
         }
 
+        /// <summary>
+        /// The client's folder name: each character that a file name can't hold becomes "_", so
+        /// the invoices stay in one folder inside the invoice folder.
+        /// </summary>
+        private static string ClientFolder(string clientname)
+        {
+            foreach (char c in "\\/:*?\"<>|")
+            {
+                clientname = clientname.Replace(c, '_');
+            }
+            return clientname;
+        }
+
         private void btnSaveToFile_Click(object sender, EventArgs e)
         {
             // Processes pending window messages before the long synchronous file work starts.
@@ -748,7 +761,8 @@ namespace mTimeLog
             {
 
                 // Files go to
-                // InvoiceLocation\InvoiceFolder\ClientName\Invoice_<number>_<yyyy-MM-dd>.html.
+                // InvoiceLocation\InvoiceFolder\ClientName\Invoice_<number>_<yyyy-MM-dd>.html,
+                // with ClientName made a folder name by ClientFolder.
                 string mydir = Global.Settings.GetString("InvoiceLocation") + "\\" + Global.Settings.GetString("InvoiceFolder");
                 string myfilename = "";
                 string mypath = "";
@@ -827,9 +841,9 @@ namespace mTimeLog
                     {
                         break;
                     }
-                    if (!Directory.Exists(mydir + "\\" + advlInvoice.SelectedRows[i]["ClientName"].ToString()))
+                    if (!Directory.Exists(mydir + "\\" + ClientFolder(advlInvoice.SelectedRows[i]["ClientName"].ToString())))
                     {
-                        Directory.CreateDirectory(mydir + "\\" + advlInvoice.SelectedRows[i]["ClientName"].ToString());
+                        Directory.CreateDirectory(mydir + "\\" + ClientFolder(advlInvoice.SelectedRows[i]["ClientName"].ToString()));
                     }
 
                     // The first selected row always takes a new number. NextInvoiceNumber is
@@ -857,7 +871,7 @@ namespace mTimeLog
                         // match.
                         for (int k = 0; curinvoicenums.Rows.Count > k; k++)
                         {
-                            if (File.Exists(mydir + "\\" + advlInvoice.SelectedRows[i]["ClientName"].ToString() + "\\" + curinvoicenums.Rows[k]["InvoiceNums"].ToString()))
+                            if (File.Exists(mydir + "\\" + ClientFolder(advlInvoice.SelectedRows[i]["ClientName"].ToString()) + "\\" + curinvoicenums.Rows[k]["InvoiceNums"].ToString()))
                             {
                                 boltest = true;
                                 myfilename = curinvoicenums.Rows[k]["InvoiceNums"].ToString();
@@ -886,9 +900,9 @@ namespace mTimeLog
                     // The file path depends on the client name as well as the invoice name. The
                     // same name can exist in several client folders without sharing invoice
                     // contents.
-                    mypath = mydir + "\\" + advlInvoice.SelectedRows[i]["ClientName"].ToString() + "\\" + myfilename;
+                    mypath = mydir + "\\" + ClientFolder(advlInvoice.SelectedRows[i]["ClientName"].ToString()) + "\\" + myfilename;
 
-                    if (!File.Exists(mydir + "\\" + advlInvoice.SelectedRows[i]["ClientName"].ToString() + "\\" + myfilename))
+                    if (!File.Exists(mydir + "\\" + ClientFolder(advlInvoice.SelectedRows[i]["ClientName"].ToString()) + "\\" + myfilename))
                     {
                         bolcontinue = false;
                     }
