@@ -209,8 +209,9 @@ namespace mTimeLog
 			}
 			//Data to assigned for mycbx
 			this.mycbx.DataSource = this.mycbxDT;
-			// This selects the first row, so an empty table makes this line throw.
-			this.mycbx.SelectedIndex = 0;
+			// This selects the first row; an empty table has none to select.
+			if (this.mycbxDT.Rows.Count > 0)
+				this.mycbx.SelectedIndex = 0;
 			this.mycbx.Visible = true;
 		}
 
