@@ -83,6 +83,8 @@ namespace mTimeLog
 			offScreenGraphics = Graphics.FromImage(offScreenBmp);
 			backBrush=new SolidBrush(Global.Const.Color_DarkBlue);
 			whiteBrush=new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font smallFont = new Font("Arial", 7.5f, FontStyle.Bold);
 
 			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
 			{
@@ -94,25 +96,29 @@ namespace mTimeLog
 				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage,0,178);
+				backgroundImage.Dispose();
 				// The white block spans y=50 to 104. It sits between pb1 (y=33 to 48) and pb2
 				// (y=106 to 121), so the two strips frame it. The bottom image starts just below,
 				// at y=123.
 				offScreenGraphics.FillRectangle(whiteBrush,21 ,50,200, 55);
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.About.aboutlogo.gif"));
 				offScreenGraphics.DrawImage(backgroundImage,63,50);
+				backgroundImage.Dispose();
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.About.frmaboutbottom2.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage, 21, 123);
+				backgroundImage.Dispose();
 
-				offScreenGraphics.DrawString("mTimeLog",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 20 ,11);					
-				offScreenGraphics.DrawString(String.Format("mTimeLog V : {0}.{1}.{2}", Assembly.GetExecutingAssembly().GetName().Version.Major,Assembly.GetExecutingAssembly().GetName().Version.Minor,Assembly.GetExecutingAssembly().GetName().Version.Build),  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 58 ,135);
+				offScreenGraphics.DrawString("mTimeLog",  titleFont,backBrush, 20 ,11);					
+				offScreenGraphics.DrawString(String.Format("mTimeLog V : {0}.{1}.{2}", Assembly.GetExecutingAssembly().GetName().Version.Major,Assembly.GetExecutingAssembly().GetName().Version.Minor,Assembly.GetExecutingAssembly().GetName().Version.Build),  titleFont,backBrush, 58 ,135);
 				// Platform is an enum, so its name is printed as text.
-				offScreenGraphics.DrawString("Platform : " + Environment.OSVersion.Platform,  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 70 ,147);
-				offScreenGraphics.DrawString("Version : " + Environment.OSVersion.Version.ToString(),  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 64 ,159);
-				offScreenGraphics.DrawString("custsupport@vendor.example",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 54 ,180);
-				offScreenGraphics.DrawString("www.vendor.example",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 72 ,194);
-				offScreenGraphics.DrawString("© 2004 - 2005 All Rights Reserved",  new Font("Arial",7.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 30 ,217);
+				offScreenGraphics.DrawString("Platform : " + Environment.OSVersion.Platform,  titleFont,backBrush, 70 ,147);
+				offScreenGraphics.DrawString("Version : " + Environment.OSVersion.Version.ToString(),  titleFont,backBrush, 64 ,159);
+				offScreenGraphics.DrawString("custsupport@vendor.example",  titleFont,backBrush, 54 ,180);
+				offScreenGraphics.DrawString("www.vendor.example",  titleFont,backBrush, 72 ,194);
+				offScreenGraphics.DrawString("© 2004 - 2005 All Rights Reserved",  smallFont,backBrush, 30 ,217);
 			}
 			else
 			{
@@ -123,6 +129,10 @@ namespace mTimeLog
 			e.Graphics.DrawImage(offScreenBmp, 0,0);
 			offScreenGraphics.Dispose();
 			offScreenBmp.Dispose();
+			backBrush.Dispose();
+			whiteBrush.Dispose();
+			titleFont.Dispose();
+			smallFont.Dispose();
 			base.OnPaint(e);
 		}
 

@@ -544,6 +544,7 @@ namespace mTimeLog
 			Graphics offGraphics = Graphics.FromImage(offScreen);
 			SolidBrush darkBrush = new SolidBrush(Global.Const.Color_DarkBlue);
 			SolidBrush whiteBrush = new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
 			System.Drawing.Rectangle screenBounds = Screen.PrimaryScreen.Bounds;
 			
 			offGraphics.FillRectangle(darkBrush, 0, 0, this.Width, this.Height);
@@ -552,15 +553,20 @@ namespace mTimeLog
 			{
 				backgroundImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				offGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 				backgroundImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				offGraphics.DrawImage(backgroundImage, 0, 178);
+				backgroundImage.Dispose();
 				offGraphics.FillRectangle(whiteBrush, 21, 50, 200, 100);
-				offGraphics.DrawString("Current Log", new System.Drawing.Font("Arial", 8.5f, System.Drawing.FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20f, 11f);
+				offGraphics.DrawString("Current Log", titleFont, darkBrush, 20f, 11f);
 			}
 			
 			e.Graphics.DrawImage(offScreen, 0, 0);
 			offGraphics.Dispose();
 			offScreen.Dispose();
+			darkBrush.Dispose();
+			whiteBrush.Dispose();
+			titleFont.Dispose();
 			base.OnPaint(e);
 			AfficherChrono();
 		}
@@ -638,6 +644,10 @@ namespace mTimeLog
 			TheGraphics = CreateGraphics();
 			TheGraphics.DrawImage(TheBitmap, X, Y);
 			TheGraphics.Dispose();
+			TheBigFont.Dispose();
+			TheSmallFont.Dispose();
+			TheBitmap.Dispose();
+			TheBrush.Dispose();
 		}
 		private void DisplayNewChrono(object sender, System.EventArgs e)
 		{

@@ -96,6 +96,7 @@ namespace mTimeLog
             g = Graphics.FromImage(imgBitmap);
             blueBrush = new SolidBrush(Global.Const.Color_DarkBlue);
             whiteBrush = new SolidBrush(Global.Const.Color_White);
+            Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
             // Only portrait screens get the frame image, the background image at y 178 and the
             // title. Landscape and square screens get the plain blue fill.
             if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
@@ -109,11 +110,13 @@ namespace mTimeLog
 
                 backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
                 g.DrawImage(backgroundImage, 10, 10);
+                backgroundImage.Dispose();
 
                 backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
                 g.DrawImage(backgroundImage, 0, 178);
+                backgroundImage.Dispose();
 
-                g.DrawString("Invoice", new Font("Arial", 8.5F, FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+                g.DrawString("Invoice", titleFont, blueBrush, 20, 11);
             }
             else
             {
@@ -123,6 +126,9 @@ namespace mTimeLog
             e.Graphics.DrawImage(imgBitmap, 0, 0);
             g.Dispose();
             imgBitmap.Dispose();
+            blueBrush.Dispose();
+            whiteBrush.Dispose();
+            titleFont.Dispose();
             base.OnPaint(e);
         }
 

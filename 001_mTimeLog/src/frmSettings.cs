@@ -92,6 +92,8 @@ namespace mTimeLog
 			Graphics graphics = Graphics.FromImage(bitmap);
 			SolidBrush brushBackground_Windows = new SolidBrush(Global.Const.Color_DarkBlue);
 			SolidBrush brushFontWhite = new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
 			#region Check Screen Resolution
 
@@ -109,41 +111,43 @@ namespace mTimeLog
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				graphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				graphics.DrawImage(backgroundImage, 0, 178);
+				backgroundImage.Dispose();
 
 				#endregion
 				
 				#region Draw Strings
 
 				graphics.DrawString("Settings",
-					new Font("Arial", 8.5f, FontStyle.Bold),
-					new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					titleFont,
+					brushBackground_Windows, 20, 11);
 
 				graphics.DrawString("Start Invoice #:",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 43, 86);
+					labelFont,
+					brushFontWhite, 43, 86);
 
 				graphics.DrawString("Invoice Location",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 23, 130);
+					labelFont,
+					brushFontWhite, 23, 130);
 
 				graphics.DrawString("Invoice Folder:",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 48, 107);
+					labelFont,
+					brushFontWhite, 48, 107);
 
 				graphics.DrawString("My Name",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 23, 37);
+					labelFont,
+					brushFontWhite, 23, 37);
 
 				graphics.DrawString("My Address",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 124, 37);
+					labelFont,
+					brushFontWhite, 124, 37);
 
 				graphics.DrawString("Data Location",
-					new Font("Arial", 8.5f, FontStyle.Regular),
-					new SolidBrush(Global.Const.Color_White), 23, 171);
+					labelFont,
+					brushFontWhite, 23, 171);
 
 				#endregion
 
@@ -161,6 +165,10 @@ namespace mTimeLog
 
 			graphics.Dispose();
 			bitmap.Dispose();
+			brushBackground_Windows.Dispose();
+			brushFontWhite.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 
 			base.OnPaint(e);
 		}

@@ -28,6 +28,8 @@ namespace mTimeLog
 			offScreenGraphics = Graphics.FromImage(offScreenBmp);
 			backBrush=new SolidBrush(Global.Const.Color_DarkBlue);
 			whiteBrush=new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
 			// Orientation comes from the primary screen, not from this control's size. In
 			// landscape or on a square screen only the dark blue fill is drawn. The frame, images
@@ -42,20 +44,22 @@ namespace mTimeLog
 				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				// The lower image starts at y=178, so the panel must be taller than 178 pixels in
 				// portrait for it to show.
 				offScreenGraphics.DrawImage(backgroundImage,0,178);
-				offScreenGraphics.DrawString("Expense",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 20 ,11);
+				backgroundImage.Dispose();
+				offScreenGraphics.DrawString("Expense",  titleFont,backBrush, 20 ,11);
 				// Label positions are fixed pixels for the portrait layout and do not scale with
 				// screen size or DPI.
-				offScreenGraphics.DrawString("Date:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 35 ,43);
-				offScreenGraphics.DrawString("Client:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 31 ,64);
-				offScreenGraphics.DrawString("Project:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,88);
-				offScreenGraphics.DrawString("Task:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 36 ,113);
-				offScreenGraphics.DrawString("Type:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 34 ,137);
-				offScreenGraphics.DrawString("Amount:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 21 ,162);
-				offScreenGraphics.DrawString("Receipt",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 78 ,186);
+				offScreenGraphics.DrawString("Date:",  labelFont,whiteBrush, 35 ,43);
+				offScreenGraphics.DrawString("Client:",  labelFont,whiteBrush, 31 ,64);
+				offScreenGraphics.DrawString("Project:",  labelFont,whiteBrush, 24 ,88);
+				offScreenGraphics.DrawString("Task:",  labelFont,whiteBrush, 36 ,113);
+				offScreenGraphics.DrawString("Type:",  labelFont,whiteBrush, 34 ,137);
+				offScreenGraphics.DrawString("Amount:",  labelFont,whiteBrush, 21 ,162);
+				offScreenGraphics.DrawString("Receipt",  labelFont,whiteBrush, 78 ,186);
 			}
 			else
 			{
@@ -68,6 +72,10 @@ namespace mTimeLog
 			e.Graphics.DrawImage(offScreenBmp, 0,0);
 			offScreenGraphics.Dispose();
 			offScreenBmp.Dispose();
+			backBrush.Dispose();
+			whiteBrush.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 			base.OnPaint(e);
 		}
 

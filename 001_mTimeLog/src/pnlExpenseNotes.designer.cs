@@ -28,6 +28,8 @@ namespace mTimeLog
 			Graphics drawGraphics = Graphics.FromImage(drawBitmap);
 			SolidBrush backgroundBrush = new SolidBrush(Global.Const.Color_DarkBlue);
 			SolidBrush brushWhite = new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 			if ((Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height))
 			{
 				drawGraphics.FillRectangle(backgroundBrush, 0, 0, this.Width, this.Height);
@@ -38,25 +40,27 @@ namespace mTimeLog
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				drawGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				drawGraphics.DrawImage(backgroundImage, 0, 178);
+				backgroundImage.Dispose();
 
-				drawGraphics.DrawString("Expense", new Font("Arial", 8.5F, FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+				drawGraphics.DrawString("Expense", titleFont, backgroundBrush, 20, 11);
 				//STATUS
-				drawGraphics.DrawString("Follow Up Status", new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 36);
-				drawGraphics.DrawString("Flag for Follow Up", new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 50, 53);
+				drawGraphics.DrawString("Follow Up Status", labelFont, brushWhite, 24, 36);
+				drawGraphics.DrawString("Flag for Follow Up", labelFont, brushWhite, 50, 53);
 				//BILLING
-                drawGraphics.DrawString("Billing"        , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 73);
-				drawGraphics.DrawString("Billable"        , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 50, 89);
-				drawGraphics.DrawString("Private"        , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 128, 89);
+                drawGraphics.DrawString("Billing"        , labelFont, brushWhite, 24, 73);
+				drawGraphics.DrawString("Billable"        , labelFont, brushWhite, 50, 89);
+				drawGraphics.DrawString("Private"        , labelFont, brushWhite, 128, 89);
 				//BILLING STATUS
-				drawGraphics.DrawString("Billing Status" , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 109);
-				drawGraphics.DrawString("Not Billed"     , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 50, 127);
-				drawGraphics.DrawString("Billed"     , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 128, 127);
-				drawGraphics.DrawString("Paid"     , new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 186, 127);
+				drawGraphics.DrawString("Billing Status" , labelFont, brushWhite, 24, 109);
+				drawGraphics.DrawString("Not Billed"     , labelFont, brushWhite, 50, 127);
+				drawGraphics.DrawString("Billed"     , labelFont, brushWhite, 128, 127);
+				drawGraphics.DrawString("Paid"     , labelFont, brushWhite, 186, 127);
                 //NOTE
-				drawGraphics.DrawString("Note", new Font("Arial", 8.5F, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 145);
+				drawGraphics.DrawString("Note", labelFont, brushWhite, 24, 145);
 			}
 			else
 			{
@@ -67,6 +71,10 @@ namespace mTimeLog
 
 			drawGraphics.Dispose();
 			drawBitmap.Dispose();
+			backgroundBrush.Dispose();
+			brushWhite.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 			base.OnPaint(e);
 		}
 		/// <summary>

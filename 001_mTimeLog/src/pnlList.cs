@@ -55,6 +55,8 @@ namespace mTimeLog
 			Graphics graphics = Graphics.FromImage(bitmap);
 			SolidBrush brushBackground_Windows = new SolidBrush(Global.Const.Color_DarkBlue);
 			SolidBrush brushFontWhite = new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
 			#region Check Screen Resolution
 
@@ -70,9 +72,11 @@ namespace mTimeLog
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				graphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				graphics.DrawImage(backgroundImage, 0, 178);
+				backgroundImage.Dispose();
 
 				#endregion
 
@@ -84,77 +88,77 @@ namespace mTimeLog
 				{
 					// Headings are dark blue at 20,11 on the frame image. Field labels are white
 					// and placed at fixed pixels over the background.
-					graphics.DrawString("Clients", new Font("Arial", 8.5f, FontStyle.Bold),
-						new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					graphics.DrawString("Clients", titleFont,
+						brushBackground_Windows, 20, 11);
 
-					graphics.DrawString("Name", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 106);
+					graphics.DrawString("Name", labelFont,
+						brushFontWhite, 24, 106);
 
-					graphics.DrawString("Acct No", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 124, 106);
+					graphics.DrawString("Acct No", labelFont,
+						brushFontWhite, 124, 106);
 
-					graphics.DrawString("Contact", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 141);
+					graphics.DrawString("Contact", labelFont,
+						brushFontWhite, 24, 141);
 
-					graphics.DrawString("Phone", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 124, 141);
+					graphics.DrawString("Phone", labelFont,
+						brushFontWhite, 124, 141);
 
-					graphics.DrawString("Rate Profile", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 176);
+					graphics.DrawString("Rate Profile", labelFont,
+						brushFontWhite, 24, 176);
 				}
 				else if (this.mypanel == (int)ListPanel.Projects)
 				{
-					graphics.DrawString("Projects", new Font("Arial", 8.5f, FontStyle.Bold),
-						new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					graphics.DrawString("Projects", titleFont,
+						brushBackground_Windows, 20, 11);
 
-					graphics.DrawString("Name", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 140);
+					graphics.DrawString("Name", labelFont,
+						brushFontWhite, 24, 140);
 
-					graphics.DrawString("Client", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 176);
+					graphics.DrawString("Client", labelFont,
+						brushFontWhite, 24, 176);
 				}
 				else if (this.mypanel == (int)ListPanel.Tasks)
 				{
-					graphics.DrawString("Tasks", new Font("Arial", 8.5f, FontStyle.Bold),
-						new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					graphics.DrawString("Tasks", titleFont,
+						brushBackground_Windows, 20, 11);
 
-					graphics.DrawString("Name", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 140);
+					graphics.DrawString("Name", labelFont,
+						brushFontWhite, 24, 140);
 				}
 				else if (this.mypanel == (int)ListPanel.Rates)
 				{
-					graphics.DrawString("Rate Profiles", new Font("Arial", 8.5f, FontStyle.Bold),
-						new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					graphics.DrawString("Rate Profiles", titleFont,
+						brushBackground_Windows, 20, 11);
 
-					graphics.DrawString("Name", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 106);
+					graphics.DrawString("Name", labelFont,
+						brushFontWhite, 24, 106);
 
-					graphics.DrawString("Hourly:", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 27, 148);
+					graphics.DrawString("Hourly:", labelFont,
+						brushFontWhite, 27, 148);
 
-					graphics.DrawString("Taxe %:", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 20, 171);
+					graphics.DrawString("Taxe %:", labelFont,
+						brushFontWhite, 20, 171);
 
-					graphics.DrawString("Overtime:", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 122, 148);
+					graphics.DrawString("Overtime:", labelFont,
+						brushFontWhite, 122, 148);
 
-					graphics.DrawString("Taxe %:", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 128, 171);
+					graphics.DrawString("Taxe %:", labelFont,
+						brushFontWhite, 128, 171);
 
-					graphics.DrawString("Lunch Break:", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 33, 196);
+					graphics.DrawString("Lunch Break:", labelFont,
+						brushFontWhite, 33, 196);
 
-					graphics.DrawString("Minutes.", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 148, 196);
+					graphics.DrawString("Minutes.", labelFont,
+						brushFontWhite, 148, 196);
 
 				}
 				else if (this.mypanel == (int)ListPanel.ExpenseType)
 				{
-					graphics.DrawString("Expense Type", new Font("Arial", 8.5f, FontStyle.Bold),
-						new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+					graphics.DrawString("Expense Type", titleFont,
+						brushBackground_Windows, 20, 11);
 
-					graphics.DrawString("Name", new Font("Arial", 8.5f, FontStyle.Regular),
-						new SolidBrush(Global.Const.Color_White), 24, 140);
+					graphics.DrawString("Name", labelFont,
+						brushFontWhite, 24, 140);
 				}
 
 				#endregion
@@ -171,6 +175,10 @@ namespace mTimeLog
 
 			graphics.Dispose();
 			bitmap.Dispose();
+			brushBackground_Windows.Dispose();
+			brushFontWhite.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 
 			base.OnPaint(e);
 		}

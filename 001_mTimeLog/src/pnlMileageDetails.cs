@@ -28,6 +28,8 @@ namespace mTimeLog
 			offScreenGraphics = Graphics.FromImage(offScreenBmp);
 			backBrush=new SolidBrush(Global.Const.Color_DarkBlue);
 			whiteBrush=new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
 			// Orientation comes from the primary screen, not from this control's size. In
 			// landscape or on a square screen only the dark blue fill is drawn. The frame, images
@@ -42,19 +44,21 @@ namespace mTimeLog
 				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				// The lower image starts at y=178, so the panel must be taller than 178 pixels in
 				// portrait for it to show.
 				offScreenGraphics.DrawImage(backgroundImage,0,178);
-				offScreenGraphics.DrawString("Mileage",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 20 ,11);
+				backgroundImage.Dispose();
+				offScreenGraphics.DrawString("Mileage",  titleFont,backBrush, 20 ,11);
 				// Each label sits level with the control that Mileage places beside it.
-				offScreenGraphics.DrawString("Date:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 25 ,43);
-				offScreenGraphics.DrawString("Client:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 21 ,65);
-				offScreenGraphics.DrawString("Project:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 14 ,89);
-				offScreenGraphics.DrawString("Task:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,113);
-				offScreenGraphics.DrawString("Rate:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,137);
-				offScreenGraphics.DrawString("Start:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,161);
-				offScreenGraphics.DrawString("Stop:",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 26 ,185);
+				offScreenGraphics.DrawString("Date:",  labelFont,whiteBrush, 25 ,43);
+				offScreenGraphics.DrawString("Client:",  labelFont,whiteBrush, 21 ,65);
+				offScreenGraphics.DrawString("Project:",  labelFont,whiteBrush, 14 ,89);
+				offScreenGraphics.DrawString("Task:",  labelFont,whiteBrush, 26 ,113);
+				offScreenGraphics.DrawString("Rate:",  labelFont,whiteBrush, 26 ,137);
+				offScreenGraphics.DrawString("Start:",  labelFont,whiteBrush, 24 ,161);
+				offScreenGraphics.DrawString("Stop:",  labelFont,whiteBrush, 26 ,185);
 			}
 			else
 			{
@@ -67,6 +71,10 @@ namespace mTimeLog
 			e.Graphics.DrawImage(offScreenBmp, 0,0);
 			offScreenGraphics.Dispose();
 			offScreenBmp.Dispose();
+			backBrush.Dispose();
+			whiteBrush.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 			base.OnPaint(e);
 		}
 

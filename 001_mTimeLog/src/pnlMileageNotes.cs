@@ -22,6 +22,8 @@ namespace mTimeLog
             tempgfx = Graphics.FromImage(tempimg);
             brush_def = new SolidBrush(Global.Const.Color_DarkBlue);
             brush_white = new SolidBrush(Global.Const.Color_White);
+            Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+            Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
             // Orientation comes from the primary screen, not the control. Landscape and square
             // screens get only the dark fill.
             if (Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height)
@@ -33,21 +35,23 @@ namespace mTimeLog
                 tempgfx.FillRectangle(brush_def, 0, 0, this.Width, this.Height);
                 backgroundImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
                 tempgfx.DrawImage(backgroundImage, 10, 10);
+                backgroundImage.Dispose();
                 backgroundImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
                 // The image starts at y 178, below the last label row at y 145.
                 tempgfx.DrawImage(backgroundImage, 0, 178);
+                backgroundImage.Dispose();
                 // Labels are drawn after both images so they stay on top.
-                tempgfx.DrawString("Mileage", new Font("Arial", 8.5f, FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
-                tempgfx.DrawString("Follow Up Status", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 36);
-                tempgfx.DrawString("Flag for Follow Up", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White),50, 53);
-                tempgfx.DrawString("Billing", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 73);
-                tempgfx.DrawString("Billable", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 50, 89);
-                tempgfx.DrawString("Private", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 128, 89);
-                tempgfx.DrawString("Billing Status", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 109);
-                tempgfx.DrawString("Not Billed", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 50, 127);
-                tempgfx.DrawString("Billed", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 128, 127);
-                tempgfx.DrawString("Paid", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 186, 127);
-                tempgfx.DrawString("Note", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 145);
+                tempgfx.DrawString("Mileage", titleFont, brush_def, 20, 11);
+                tempgfx.DrawString("Follow Up Status", labelFont, brush_white, 24, 36);
+                tempgfx.DrawString("Flag for Follow Up", labelFont, brush_white,50, 53);
+                tempgfx.DrawString("Billing", labelFont, brush_white, 24, 73);
+                tempgfx.DrawString("Billable", labelFont, brush_white, 50, 89);
+                tempgfx.DrawString("Private", labelFont, brush_white, 128, 89);
+                tempgfx.DrawString("Billing Status", labelFont, brush_white, 24, 109);
+                tempgfx.DrawString("Not Billed", labelFont, brush_white, 50, 127);
+                tempgfx.DrawString("Billed", labelFont, brush_white, 128, 127);
+                tempgfx.DrawString("Paid", labelFont, brush_white, 186, 127);
+                tempgfx.DrawString("Note", labelFont, brush_white, 24, 145);
 
             }
             else
@@ -58,6 +62,10 @@ namespace mTimeLog
             // These are disposed only after the copy to the screen.
             tempgfx.Dispose();
             tempimg.Dispose();
+            brush_def.Dispose();
+            brush_white.Dispose();
+            titleFont.Dispose();
+            labelFont.Dispose();
             base.OnPaint(e);
         }
         /// <summary>

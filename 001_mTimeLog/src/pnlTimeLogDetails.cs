@@ -25,6 +25,8 @@ namespace mTimeLog
             Graphics backBuffGfx = Graphics.FromImage(pnlOffScreenBuffer);
             SolidBrush backGroundBrush = new SolidBrush(Global.Const.Color_DarkBlue);
             SolidBrush forGroundBrush = new SolidBrush(Global.Const.Color_White);
+            Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+            Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
             // The branch is chosen from the screen's shape, not the control's: wider than tall and
             // exactly square get only the fill, taller than wide gets images and labels.
@@ -41,21 +43,23 @@ namespace mTimeLog
                 // Positions are fixed pixel offsets, so resizing the control does not move or
                 // scale the artwork.
                 backBuffGfx.DrawImage(backgroundImage, 10, 10);
+                backgroundImage.Dispose();
                 backgroundImage = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
                 // The labels below must be drawn after both images, or the images would cover
                 // them.
                 backBuffGfx.DrawImage(backgroundImage, 0, 178);
+                backgroundImage.Dispose();
                 // Background Text
-                backBuffGfx.DrawString("Time Log", new Font("Arial", 8.5f, FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+                backBuffGfx.DrawString("Time Log", titleFont, backGroundBrush, 20, 11);
                 // Label x offsets differ per label, and y steps about 22 pixels from 48 to 181;
                 // moving one label means checking it against the images at 10,10 and 0,178.
-                backBuffGfx.DrawString("Start Date:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 35, 48);
-                backBuffGfx.DrawString("Start Time:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 35, 69);
-                backBuffGfx.DrawString("Client:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 31, 91);
-                backBuffGfx.DrawString("Project:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 24, 113);
-                backBuffGfx.DrawString("Task:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 36, 135);
-                backBuffGfx.DrawString("Stop Date:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 36, 157);
-                backBuffGfx.DrawString("Stop Time:", new Font("Arial", 8.5f, FontStyle.Regular), new SolidBrush(Global.Const.Color_White), 36, 181);
+                backBuffGfx.DrawString("Start Date:", labelFont, forGroundBrush, 35, 48);
+                backBuffGfx.DrawString("Start Time:", labelFont, forGroundBrush, 35, 69);
+                backBuffGfx.DrawString("Client:", labelFont, forGroundBrush, 31, 91);
+                backBuffGfx.DrawString("Project:", labelFont, forGroundBrush, 24, 113);
+                backBuffGfx.DrawString("Task:", labelFont, forGroundBrush, 36, 135);
+                backBuffGfx.DrawString("Stop Date:", labelFont, forGroundBrush, 36, 157);
+                backBuffGfx.DrawString("Stop Time:", labelFont, forGroundBrush, 36, 181);
             }
             else
             {
@@ -67,6 +71,10 @@ namespace mTimeLog
             e.Graphics.DrawImage(pnlOffScreenBuffer, 0, 0);
             backBuffGfx.Dispose();
             pnlOffScreenBuffer.Dispose();
+            backGroundBrush.Dispose();
+            forGroundBrush.Dispose();
+            titleFont.Dispose();
+            labelFont.Dispose();
 
             // Called last so Paint handlers draw over the panel's own content.
             base.OnPaint(e);

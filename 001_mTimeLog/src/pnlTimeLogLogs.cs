@@ -27,6 +27,7 @@ namespace mTimeLog
 			Bitmap drawBitmap = new Bitmap(this.Bounds.Width, this.Bounds.Height);
 			Graphics drawGraphics = Graphics.FromImage(drawBitmap);
 			SolidBrush backgroundBrush = new SolidBrush(Global.Const.Color_DarkBlue);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
 
 			if ((Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height))
 			{
@@ -38,11 +39,13 @@ namespace mTimeLog
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				drawGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 
 				backgroundImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				drawGraphics.DrawImage(backgroundImage, 0, 178);
+				backgroundImage.Dispose();
 
-				drawGraphics.DrawString("Time Log", new Font("Arial", 8.5F, FontStyle.Bold), new SolidBrush(Global.Const.Color_DarkBlue), 20, 11);
+				drawGraphics.DrawString("Time Log", titleFont, backgroundBrush, 20, 11);
 
 			}
 			else
@@ -54,6 +57,8 @@ namespace mTimeLog
 
 			drawGraphics.Dispose();
 			drawBitmap.Dispose();
+			backgroundBrush.Dispose();
+			titleFont.Dispose();
 			base.OnPaint(e);
 
 

@@ -27,6 +27,8 @@ namespace mTimeLog
 			offScreenGraphics = Graphics.FromImage(offScreenBmp);
 			backBrush=new SolidBrush(Global.Const.Color_DarkBlue);
 			whiteBrush=new SolidBrush(Global.Const.Color_White);
+			Font titleFont = new Font("Arial", 8.5f, FontStyle.Bold);
+			Font labelFont = new Font("Arial", 8.5f, FontStyle.Regular);
 
 			// Only a portrait primary screen gets the frame and labels. Landscape and square
 			// screens get the plain fill.
@@ -40,22 +42,24 @@ namespace mTimeLog
 				offScreenGraphics.FillRectangle(backBrush,0 ,0,this.Width, this.Height);
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.frameimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage, 10, 10);
+				backgroundImage.Dispose();
 				backgroundImage=new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("mTimeLog.images.Global.bkimage.jpg"));
 				offScreenGraphics.DrawImage(backgroundImage,0,178);
-				offScreenGraphics.DrawString("Time Log",  new Font("Arial",8.5f,FontStyle.Bold),new SolidBrush(Global.Const.Color_DarkBlue), 20 ,11);
+				backgroundImage.Dispose();
+				offScreenGraphics.DrawString("Time Log",  titleFont,backBrush, 20 ,11);
 				// Section headings sit at x=24 and their options are indented to x=50. The second
 				// and third option columns are at x=128 and x=186. All are fixed pixels for
 				// portrait.
-				offScreenGraphics.DrawString("Follow Up Status",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,36);
-				offScreenGraphics.DrawString("Flag for Follow Up",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 50 ,53);
-				offScreenGraphics.DrawString("Billing",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,73);
-				offScreenGraphics.DrawString("Billable",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 50 ,89);
-				offScreenGraphics.DrawString("Private",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 128 ,89);
-				offScreenGraphics.DrawString("Billing Status",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,109);
-				offScreenGraphics.DrawString("Not Billed",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 50 ,127);
-				offScreenGraphics.DrawString("Billed",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 128 ,127);
-				offScreenGraphics.DrawString("Paid",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 186 ,127);
-				offScreenGraphics.DrawString("Note",  new Font("Arial",8.5f,FontStyle.Regular),new SolidBrush(Global.Const.Color_White), 24 ,145);
+				offScreenGraphics.DrawString("Follow Up Status",  labelFont,whiteBrush, 24 ,36);
+				offScreenGraphics.DrawString("Flag for Follow Up",  labelFont,whiteBrush, 50 ,53);
+				offScreenGraphics.DrawString("Billing",  labelFont,whiteBrush, 24 ,73);
+				offScreenGraphics.DrawString("Billable",  labelFont,whiteBrush, 50 ,89);
+				offScreenGraphics.DrawString("Private",  labelFont,whiteBrush, 128 ,89);
+				offScreenGraphics.DrawString("Billing Status",  labelFont,whiteBrush, 24 ,109);
+				offScreenGraphics.DrawString("Not Billed",  labelFont,whiteBrush, 50 ,127);
+				offScreenGraphics.DrawString("Billed",  labelFont,whiteBrush, 128 ,127);
+				offScreenGraphics.DrawString("Paid",  labelFont,whiteBrush, 186 ,127);
+				offScreenGraphics.DrawString("Note",  labelFont,whiteBrush, 24 ,145);
 			}
 			else
 			{
@@ -67,6 +71,10 @@ namespace mTimeLog
 			e.Graphics.DrawImage(offScreenBmp, 0,0);
 			offScreenGraphics.Dispose();
 			offScreenBmp.Dispose();
+			backBrush.Dispose();
+			whiteBrush.Dispose();
+			titleFont.Dispose();
+			labelFont.Dispose();
 			base.OnPaint(e);
 		}
 
