@@ -222,6 +222,9 @@ namespace mTimeLog
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			// The input panel is released however the form closes, not only through Done.
+			if (disposing)
+				inputPanel1.Dispose();
 			base.Dispose( disposing );
 		}
 
@@ -842,6 +845,7 @@ namespace mTimeLog
             About myNew = new About();
             Cursor.Current=System.Windows.Forms.Cursors.Default;
             myNew.ShowDialog();
+            myNew.Dispose();
         }
 
         private void mnuViewFilterShowAll_Click(object sender, System.EventArgs e)

@@ -785,6 +785,7 @@ namespace mTimeLog
 			var AboutBox = new About();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			AboutBox.ShowDialog();
+			AboutBox.Dispose();
 		}
 		#endregion
 		#region " Buttons "

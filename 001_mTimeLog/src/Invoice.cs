@@ -1108,6 +1108,7 @@ namespace mTimeLog
             About frm = new About();
             Cursor.Current = Cursors.Default;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>

@@ -85,10 +85,12 @@ namespace mTimeLog
 			{
                 try
                 {
-                    SqlCeEngine engine = new SqlCeEngine(ConnectionString);
-                    // SqlCeEngine.CreateDatabase fails when the file already exists, and
-                    // HandleError passes that failure on.
-                    engine.CreateDatabase();
+                    using (SqlCeEngine engine = new SqlCeEngine(ConnectionString))
+                    {
+                        // SqlCeEngine.CreateDatabase fails when the file already exists, and
+                        // HandleError passes that failure on.
+                        engine.CreateDatabase();
+                    }
 
                     
                     // Create the tables and store the static values

@@ -210,6 +210,9 @@ namespace mTimeLog
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			// The input panel is released however the form closes, not only through Done.
+			if (disposing)
+				inputPanel1.Dispose();
 			base.Dispose( disposing );
 		}
 
@@ -928,6 +931,7 @@ namespace mTimeLog
 			About frm = new About();
 			Cursor.Current = Cursors.Default;
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 		#endregion
 		#region VIEW MENU EVENTS

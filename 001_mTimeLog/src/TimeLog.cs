@@ -107,6 +107,9 @@ namespace mTimeLog
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			// The input panel is released however the form closes, not only through Done.
+			if (disposing)
+				inputPanel1.Dispose();
 			base.Dispose( disposing );
 		}
 
@@ -510,6 +513,7 @@ namespace mTimeLog
 			About myNew = new About();
 			Cursor.Current=Cursors.Default;
 			myNew.ShowDialog();
+			myNew.Dispose();
 		}
 
 		/// <summary>

@@ -64,6 +64,9 @@ namespace mTimeLog
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            // The input panel is released however the form closes, not only through Done.
+            if (disposing)
+                inputPanel1.Dispose();
             base.Dispose(disposing);
         }
 

@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 namespace System.Data.SqlServerCe
 {
     /// <summary>Creates a new, empty database file.</summary>
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private readonly string fileName;
 
@@ -32,6 +32,11 @@ namespace System.Data.SqlServerCe
             {
                 throw new SqlCeException(ex);
             }
+        }
+
+        /// <summary>The engine holds nothing open between calls, so there is nothing to release.</summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>The file named by the "Data Source" key, as a path of this machine.</summary>
