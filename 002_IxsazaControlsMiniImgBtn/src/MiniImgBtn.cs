@@ -56,6 +56,8 @@ namespace Ixsaza.Controls.MiniImgBtn
 				{
 					components.Dispose();
 				}
+				if ( m_bmpOffscreen != null )
+					m_bmpOffscreen.Dispose ();
 			}
 			base.Dispose( disposing );
 		}
@@ -125,6 +127,7 @@ namespace Ixsaza.Controls.MiniImgBtn
 
 					gp.DrawImage ( image, r, 0, 0, image.Width,
 						image.Height, GraphicsUnit.Pixel, imgatt );
+					imgatt.Dispose ();
 
 				}	// end if
 

@@ -73,7 +73,7 @@ namespace Ixsaza.Controls.RegImgBtn
 		}
 		public bool ShouldSerializeText()
 		{
-			return this.Text != base.Text;
+			return this.Text != "";
 		}
 
 
@@ -400,6 +400,10 @@ namespace Ixsaza.Controls.RegImgBtn
 		{
 			if (disposing && components!=null)
 				components.Dispose();
+			if (disposing && bitmapBuffer != null)
+				bitmapBuffer.Dispose();
+			if (disposing && graphicsBuffer != null)
+				graphicsBuffer.Dispose();
 			base.Dispose(disposing);
 		}
 
@@ -432,6 +436,8 @@ namespace Ixsaza.Controls.RegImgBtn
 			if (this.bitmapBuffer == null)
 				bitmapBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 
+			if (graphicsBuffer != null)
+				graphicsBuffer.Dispose();
 			graphicsBuffer = Graphics.FromImage(this.bitmapBuffer);
 
 			Image img = backgroundImage;
@@ -465,7 +471,7 @@ namespace Ixsaza.Controls.RegImgBtn
 				// The whole source image is stretched over the client area, whatever its own size.
 				graphicsBuffer.DrawImage(img, this.ClientRectangle, 0, 0 ,
 					img.Width, img.Height, GraphicsUnit.Pixel, attBgr);
-				attBgr = null;
+				attBgr.Dispose();
 			}
 
 			// Draw image
@@ -501,6 +507,7 @@ namespace Ixsaza.Controls.RegImgBtn
 					graphicsBuffer.DrawImage(Image, rectDest, 0, 0 ,
 						Image.Width, Image.Height, GraphicsUnit.Pixel, attImg);
 				}
+				attImg.Dispose();
 			}
 
 			// Draw Text
@@ -553,6 +560,7 @@ namespace Ixsaza.Controls.RegImgBtn
 					Pen p2 = new Pen(System.Drawing.SystemColors.ControlLight);
 					// Fixed3D swaps in a ControlDark pen, so BorderColor and DisabledBorderColor
 					// affect only FixedSingle.
+					bdBorder.Dispose();
 					bdBorder = new Pen(System.Drawing.SystemColors.ControlDark);
 					if (!this.bPushed)
 					{
@@ -570,6 +578,8 @@ namespace Ixsaza.Controls.RegImgBtn
 							graphicsBuffer.DrawLine(p1,1,Height,Width,Height);
 							graphicsBuffer.DrawLine(p1,Width,1,Width,Height);
 						}
+					p1.Dispose();
+					p2.Dispose();
 					break;
 				}
 				case BorderStyle.FixedSingle:
@@ -731,6 +741,7 @@ namespace Ixsaza.Controls.RegImgBtn
 			// paint while TransparentImage is true.
 			Bitmap bmp = new Bitmap(image); 
 			Color clrColor = bmp.GetPixel(0, 0);
+			bmp.Dispose();
 			return clrColor;
 		} 
 
