@@ -21,7 +21,7 @@ namespace mTimeLog
 		private System.Windows.Forms.ComboBox cbxTasks;
 		private System.Windows.Forms.ComboBox cbType;
 		private Ixsaza.Controls.RegImgBtn.RegImgBtn btnSave;
-		private Ixsaza.Controls.RegImgBtn.RegImgBtn bntDone;
+		private Ixsaza.Controls.RegImgBtn.RegImgBtn btnDone;
 		private System.Windows.Forms.TextBox txtbxAmount;
 		private System.Windows.Forms.CheckBox chkbxReceipt;
 		private System.Windows.Forms.Label lblDate;
@@ -170,7 +170,7 @@ namespace mTimeLog
 			mynewexpensedetailpnl.Controls.Add(this.cbxAmountType);
 			mynewexpensedetailpnl.Controls.Add(this.chkbxReceipt);
 			mynewexpensedetailpnl.Controls.Add(this.btnSave);
-			mynewexpensedetailpnl.Controls.Add(this.bntDone);
+			mynewexpensedetailpnl.Controls.Add(this.btnDone);
 
 			this.pnlExpense.Parent.Controls.Remove(this.pnlExpense);
 			mynewexpensedetailpnl.BringToFront();
@@ -543,7 +543,7 @@ namespace mTimeLog
 		}
 
 
-		private void bntDone_Click(object sender, System.EventArgs e)
+		private void btnDone_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -1019,7 +1019,7 @@ namespace mTimeLog
 			this.cbxAmountType = new System.Windows.Forms.ComboBox();
 			this.chkbxReceipt = new System.Windows.Forms.CheckBox();
 			this.btnSave = new Ixsaza.Controls.RegImgBtn.RegImgBtn();
-			this.bntDone = new Ixsaza.Controls.RegImgBtn.RegImgBtn();
+			this.btnDone = new Ixsaza.Controls.RegImgBtn.RegImgBtn();
 			this.pnlExpenseNotes = new System.Windows.Forms.Panel();
 			this.btnpnlNotesDetails = new Ixsaza.Controls.RegImgBtn.RegImgBtn();
 			this.btnpnlNotesLogs = new Ixsaza.Controls.RegImgBtn.RegImgBtn();
@@ -1075,7 +1075,7 @@ namespace mTimeLog
             this.pnlExpense.Controls.Add(this.cbxAmountType);
             this.pnlExpense.Controls.Add(this.chkbxReceipt);
             this.pnlExpense.Controls.Add(this.btnSave);
-            this.pnlExpense.Controls.Add(this.bntDone);
+            this.pnlExpense.Controls.Add(this.btnDone);
             this.pnlExpense.Location = new System.Drawing.Point(0, 0);
             this.pnlExpense.Size = new System.Drawing.Size(240, 268);
             this.pnlExpense.Visible = false;
@@ -1167,18 +1167,18 @@ namespace mTimeLog
 			this.btnSave.Text = "Save";
 			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
 			// 
-			// bntDone
+			// btnDone
 			// 
-			this.bntDone.ActiveForeColor = System.Drawing.Color.White;
-			this.bntDone.BackColor = System.Drawing.Color.White;
-			this.bntDone.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this.bntDone.Font = new System.Drawing.Font("Arial", 9.75F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic)));
-			this.bntDone.ForeColor = System.Drawing.Color.White;
-			this.bntDone.Image = ((System.Drawing.Image)(resources.GetObject("bntDone.Image")));
-			this.bntDone.Location = new System.Drawing.Point(123, 213);
-			this.bntDone.Size = new System.Drawing.Size(100, 22);
-			this.bntDone.Text = "Done";
-			this.bntDone.Click += new System.EventHandler(this.bntDone_Click);
+			this.btnDone.ActiveForeColor = System.Drawing.Color.White;
+			this.btnDone.BackColor = System.Drawing.Color.White;
+			this.btnDone.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.btnDone.Font = new System.Drawing.Font("Arial", 9.75F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic)));
+			this.btnDone.ForeColor = System.Drawing.Color.White;
+			this.btnDone.Image = ((System.Drawing.Image)(resources.GetObject("btnDone.Image")));
+			this.btnDone.Location = new System.Drawing.Point(123, 213);
+			this.btnDone.Size = new System.Drawing.Size(100, 22);
+			this.btnDone.Text = "Done";
+			this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
 			// 
             // pnlExpenseNotes
             // 

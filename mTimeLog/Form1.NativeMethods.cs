@@ -26,7 +26,7 @@ namespace mTimeLog
 		/// loop.
 		/// </summary>
 		[DllImport("coredll")]private static extern bool EventModify(IntPtr hEvent, int func);
-		[DllImport("coredll", EntryPoint = "CloseHandle")]private static extern bool CloseHanlde(IntPtr h);
+		[DllImport("coredll")]private static extern bool CloseHandle(IntPtr h);
 		[DllImport("coredll")]private static extern IntPtr RequestPowerNotifications(IntPtr hMsgQ, PowerEventType Flags);
 		[DllImport("coredll")]private static extern int WaitForSingleObject(IntPtr hHandle, int dwMilliseconds);
 		[DllImport("Coredll.dll")]

@@ -528,7 +528,7 @@ namespace mTimeLog
 			try
 			{
 				EventModify(m_hEvtQuit, 3);
-				CloseHanlde(m_hQueue);
+				CloseHandle(m_hQueue);
 				
 				this.Invoke(new System.EventHandler(CloseMe));
 			}
@@ -681,8 +681,8 @@ namespace mTimeLog
 			}
 			try
 			{
-				CloseHanlde(hQueue);
-				CloseHanlde(m_hEvtQuit);
+				CloseHandle(hQueue);
+				CloseHandle(m_hEvtQuit);
 				
 				
 				this.Invoke(new System.EventHandler(CloseMe));

@@ -317,7 +317,7 @@ namespace mTimeLog
         /// 100 and 50, last rates 0.05 and 0.075, gives subtotal 150, Taxe 1 7.50, Taxe 2 157.50 ×
         /// 0.075 = 11.8125, and total 169.3125, shown as $169.31.
         /// </summary>
-        private void CreatInvoiceTimeFooterBlock(DataTable mytimefooterdt, DataTable mytimedt)
+        private void CreateInvoiceTimeFooterBlock(DataTable mytimefooterdt, DataTable mytimedt)
         {
             double dblsubtotal = 0;
             double dbltaxe1= 0;
@@ -1059,7 +1059,7 @@ namespace mTimeLog
                 // Both take the same header table, so every opened table gets exactly one close.
                 CreateInvoiceTimeHeaderBlock(headertimedt);
                 CreateInvoiceTimeBlock(timeinvoiceDT);
-                CreatInvoiceTimeFooterBlock(headertimedt, timeinvoiceDT);
+                CreateInvoiceTimeFooterBlock(headertimedt, timeinvoiceDT);
 
 
                 CreateInvoiceExpenseHeaderBlock(headerexpensedt);

@@ -500,10 +500,9 @@ namespace mTimeLog
 		#region Button Events
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			bool rPassed = false;
-			bool sPassed =false;
-			bool popPassed = false;
-			bool tPassed = false;
+			bool ratePassed = false;
+			bool startPassed =false;
+			bool stopPassed = false;
 
 			// The three flags record how far parsing got, so the catch can name the first of rate,
 			// start or stop that failed to parse as a double in the current culture. An empty box
@@ -512,11 +511,11 @@ namespace mTimeLog
 			try
 			{
 				double.Parse(this.txtbxRate.Text);
-				rPassed = true;
+				ratePassed = true;
 				double.Parse(this.txtbxStart.Text);
-				sPassed = true;
+				startPassed = true;
 				double.Parse(this.txtbxStop.Text);
-				popPassed = true;
+				stopPassed = true;
 				
 				// Client index 0 counts as no client selected, and a billable entry is not saved
 				// without one.
@@ -603,19 +602,19 @@ namespace mTimeLog
 			}
 			catch (Exception ex)
 			{
-				if(!(rPassed))
+				if(!(ratePassed))
 				{
 					MessageBox.Show("Please enter a mileage rate." , "Save Entry", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 					this.txtbxRate.Text = "";
 					this.txtbxRate.Focus();
 				}
-				else if(!(sPassed))
+				else if(!(startPassed))
 				{
 					MessageBox.Show("Please enter a mileage start value." , "Save Entry", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 					this.txtbxStart.Text = "";
 					this.txtbxStart.Focus();
 				}
-				else if(!(popPassed))
+				else if(!(stopPassed))
 				{
 					MessageBox.Show("Please enter a mileage stop value." , "Save Entry", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 					this.txtbxStop.Text = "";
