@@ -22,8 +22,7 @@ namespace mTimeLog
 		[DllImport("coredll")]private static extern bool ReadMsgQueue(IntPtr hMsgQ, System.Byte[] lpBuffer, int cbBufferSize, out int lpNumberOfBytesRead, int dwTimeout, out int pdwFlags);
 		[DllImport("coredll")]private static extern IntPtr CreateEvent(int dwReserved1, bool bManualReset, bool bInitialState, string Name);
 		/// <summary>
-		/// Form1_Closed passes 3 (EVENT_SET) here to set the quit event that ends WaitThreadProc's
-		/// loop.
+		/// Form1_Closed passes EVENT_SET here to set the quit event that ends WaitThreadProc's loop.
 		/// </summary>
 		[DllImport("coredll")]private static extern bool EventModify(IntPtr hEvent, int func);
 		[DllImport("coredll")]private static extern bool CloseHandle(IntPtr h);
@@ -69,10 +68,6 @@ namespace mTimeLog
 		const int GRADIENT_FILL_RECT_H = 0x00;
 		const int GRADIENT_FILL_RECT_V = 0x01;
 		const int GRADIENT_FILL_TRIANGLE = 0x02;
-		/// <summary>
-		/// Also used for every colour channel when AfficherChrono clears the timer bitmap, so that
-		/// bitmap is white (255, 255, 255).
-		/// </summary>
 		const int GRADIENT_FILL_OP_FLAG = 0xff;
 	}
 }

@@ -527,7 +527,7 @@ namespace mTimeLog
 		{
 			try
 			{
-				EventModify(m_hEvtQuit, 3);
+				EventModify(m_hEvtQuit, EVENT_SET);
 				CloseHandle(m_hQueue);
 				
 				this.Invoke(new System.EventHandler(CloseMe));
@@ -637,7 +637,7 @@ namespace mTimeLog
 			
 			// get the center of the bitmap, and subtract the size of the text
 			int c = System.Convert.ToInt32((TheBitmap.Width - fnt0.Width) / 2f + 3f);
-			TheGraphics.Clear(System.Drawing.Color.FromArgb(GRADIENT_FILL_OP_FLAG, GRADIENT_FILL_OP_FLAG, GRADIENT_FILL_OP_FLAG));
+			TheGraphics.Clear(Global.Const.Color_White);
 			TheGraphics.DrawString(TmpStr, TheBigFont, TheBrush, c, 0);
 			TheGraphics.Dispose();
 			
@@ -662,9 +662,9 @@ namespace mTimeLog
 			MSGQUEUEOPTIONS options = new MSGQUEUEOPTIONS();
 			options.bReadAccess = 1;
 			IntPtr hQueue = CreateMsgQueue("PowerEventWaitQueue", options);
-			while (WaitForSingleObject(m_hEvtQuit, 0) != 0)
+			while (WaitForSingleObject(m_hEvtQuit, 0) != WAIT_OBJECT_0)
 			{
-				if (WaitForSingleObject(hQueue, 100) == 0)
+				if (WaitForSingleObject(hQueue, 100) == WAIT_OBJECT_0)
 				{
 					POWER_BROADCAST broad = new POWER_BROADCAST(1024);
 					int read_size = 0;
@@ -718,7 +718,7 @@ namespace mTimeLog
 			
 			uint[] Vertex = new uint[]{(uint) rcBounds.Left, (uint) rcBounds.Top, (uint) (clr1.G << 24 | clr1.R << 8), (uint) (clr1.B << 8), (uint) rcBounds.Right, (uint) rcBounds.Bottom, (uint) (clr2.G << 24 | clr2.R << 8), (uint) (clr2.B << 8)};
 			
-			GradientFill(hDC, Vertex, Vertex.Length / 4, Mesh, Mesh.Length / 2, Vertical ? 1 : 0);
+			GradientFill(hDC, Vertex, Vertex.Length / 4, Mesh, Mesh.Length / 2, Vertical ? GRADIENT_FILL_RECT_V : GRADIENT_FILL_RECT_H);
 		}
 		#endregion
 		#region " Menu Items "
