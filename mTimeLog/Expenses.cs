@@ -81,9 +81,9 @@ namespace mTimeLog
 		/// paid, 2 unpaid, 3 billable, 4 private. Sort order: 0 ascending, 1 descending. Sort by: 0
 		/// client, 1 project, 2 task, 3 date, 4 billing status, 5 follow-up.
 		/// </summary>
-		private int m_filterID=Global.Settings.GetInt("LastExpenseFilter");
-		private int m_sortOrder=Global.Settings.GetInt("LastExpenseSortOrder");
-		private int m_sortBy=Global.Settings.GetInt("LastExpenseSort");
+		private int m_filterID=Global.Settings.GetInt(SettingKeys.LastExpenseFilter);
+		private int m_sortOrder=Global.Settings.GetInt(SettingKeys.LastExpenseSortOrder);
+		private int m_sortBy=Global.Settings.GetInt(SettingKeys.LastExpenseSort);
 
         
 
@@ -854,7 +854,7 @@ namespace mTimeLog
             // reloads, and the number written must match its case in GetRowFilter and
             // SetFilterMenu; the same holds for the filter handlers below.
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseFilter", 0);
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 0);
             this.m_filterID=0;
             LoadAdvlData();
             SetFilterMenu();
@@ -863,7 +863,7 @@ namespace mTimeLog
         private void mnuViewFilterPaid_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseFilter", 1);
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 1);
             this.m_filterID=1;
             LoadAdvlData();
             SetFilterMenu();
@@ -872,7 +872,7 @@ namespace mTimeLog
         private void mnuViewFilterUnPaid_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseFilter", 2);
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 2);
             this.m_filterID=2;
             LoadAdvlData();
             SetFilterMenu();
@@ -881,7 +881,7 @@ namespace mTimeLog
         private void mnuViewFilterBillable_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseFilter", 3);
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 3);
             this.m_filterID=3;
             LoadAdvlData();
 			SetFilterMenu();
@@ -890,7 +890,7 @@ namespace mTimeLog
         private void mnuViewFilterPrivate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseFilter", 4);
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 4);
             this.m_filterID=4;
             LoadAdvlData();
 			this.SetFilterMenu();
@@ -911,13 +911,13 @@ namespace mTimeLog
             if(this.mnuViewSortAsc.Checked)
             {
                 this.mnuViewSortAsc.Checked=false;
-                Global.Settings.SetValue("LastExpenseSortOrder", 1);
+                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, 1);
                 this.m_sortOrder=1;
             }
             else
             {
                 this.mnuViewSortAsc.Checked=true;
-                Global.Settings.SetValue("LastExpenseSortOrder", 0);
+                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, 0);
                 this.m_sortOrder=0;
             }
             LoadAdvlData();
@@ -928,7 +928,7 @@ namespace mTimeLog
             Application.DoEvents();
             // The number written must match its case in GetSortBy and SetFilterMenu; the same
             // holds for the sort handlers below.
-            Global.Settings.SetValue("LastExpenseSort", 0);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 0);
             this.m_sortBy=0;
             this.LoadAdvlData();
             this.SetFilterMenu();
@@ -937,7 +937,7 @@ namespace mTimeLog
         private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseSort", 1);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 1);
             this.m_sortBy=1;
             this.LoadAdvlData();
             this.SetFilterMenu();
@@ -946,7 +946,7 @@ namespace mTimeLog
         private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseSort", 2);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 2);
             this.m_sortBy=2;
             this.LoadAdvlData();
             this.SetFilterMenu();
@@ -955,7 +955,7 @@ namespace mTimeLog
         private void mnuViewSortDate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseSort", 3);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 3);
             this.m_sortBy=3;
             this.LoadAdvlData();
             this.SetFilterMenu();
@@ -964,7 +964,7 @@ namespace mTimeLog
         private void mnuViewSortBillingStatus_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseSort", 4);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 4);
             this.m_sortBy=4;
             this.LoadAdvlData();
             this.SetFilterMenu();
@@ -973,7 +973,7 @@ namespace mTimeLog
         private void mnuViewSortFollowUp_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastExpenseSort", 5);
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 5);
             this.m_sortBy=5;
             this.LoadAdvlData();
             this.SetFilterMenu();

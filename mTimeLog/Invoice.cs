@@ -56,9 +56,9 @@ namespace mTimeLog
         /// Read from the settings when the form is built. Invoice_Load then applies them to the
         /// menus and the first list load.
         /// </summary>
-        private string m_filter = Global.Settings.GetString("LastInvoiceFilter");
-        private int m_sortOrder = Global.Settings.GetInt("LastInvoiceSortOrder");
-        private int m_sortBy = Global.Settings.GetInt("LastInvoiceSort");
+        private string m_filter = Global.Settings.GetString(SettingKeys.LastInvoiceFilter);
+        private int m_sortOrder = Global.Settings.GetInt(SettingKeys.LastInvoiceSortOrder);
+        private int m_sortBy = Global.Settings.GetInt(SettingKeys.LastInvoiceSort);
  
         #endregion
 
@@ -173,13 +173,13 @@ namespace mTimeLog
             sw.WriteLine("</TABLE>");
             sw.WriteLine("<TABLE width=\"100%\" bgcolor=\"#6C8AB0\" cellspacing=\"0\" border=\"0\">");
             sw.WriteLine("<TR>");
-            sw.WriteLine("<TD>&nbsp;<B>" + Global.Settings.GetString("CompanyName") + "</TD>");
+            sw.WriteLine("<TD>&nbsp;<B>" + Global.Settings.GetString(SettingKeys.CompanyName) + "</TD>");
             sw.WriteLine("<TD align=\"right\"><b>Number:</b>&nbsp;" + invoicenumber + "&nbsp;</TD>");
             sw.WriteLine("</TR>");
             sw.WriteLine("</TABLE>");
             sw.WriteLine("<TABLE width=\"100%\" bgcolor=\"#6C8AB0\" cellspacing=\"0\" border=\"0\">");
             sw.WriteLine("<TR>");
-            sw.WriteLine("<TD>&nbsp;<B>" + Global.Settings.GetString("CompanyAddress") + "</TD>");
+            sw.WriteLine("<TD>&nbsp;<B>" + Global.Settings.GetString(SettingKeys.CompanyAddress) + "</TD>");
             sw.WriteLine("<TD align=\"right\"><b>Date:</b>&nbsp;" + DateTime.Now.ToString("yyyy-MM-dd") + "&nbsp;</TD>");
             sw.WriteLine("</TR>");
             sw.WriteLine("</TABLE>");
@@ -769,7 +769,7 @@ namespace mTimeLog
                 // Files go to
                 // InvoiceLocation\InvoiceFolder\ClientName\Invoice_<number>_<yyyy-MM-dd>.html,
                 // with ClientName made a folder name by ClientFolder.
-                string mydir = Global.Settings.GetString("InvoiceLocation") + "\\" + Global.Settings.GetString("InvoiceFolder");
+                string mydir = Global.Settings.GetString(SettingKeys.InvoiceLocation) + "\\" + Global.Settings.GetString(SettingKeys.InvoiceFolder);
                 string myfilename = "";
                 string mypath = "";
                 bool bolcontinue = false;
@@ -857,8 +857,8 @@ namespace mTimeLog
                     // later step throws.
                     if (i == 0)
                     {
-                        invoicenumber = Global.Settings.GetInt("NextInvoiceNumber");
-                        Global.Settings.SetValue("NextInvoiceNumber", invoicenumber + 1);
+                        invoicenumber = Global.Settings.GetInt(SettingKeys.NextInvoiceNumber);
+                        Global.Settings.SetValue(SettingKeys.NextInvoiceNumber, invoicenumber + 1);
 
                         myfilename = "Invoice_" + invoicenumber + "_";
                         myfilename = myfilename + DateTime.Now.ToString("yyyy-MM-dd") + ".html";
@@ -890,8 +890,8 @@ namespace mTimeLog
                         }
                         if (boltest == false)
                         {
-                            invoicenumber = Global.Settings.GetInt("NextInvoiceNumber");
-                            Global.Settings.SetValue("NextInvoiceNumber", invoicenumber + 1);
+                            invoicenumber = Global.Settings.GetInt(SettingKeys.NextInvoiceNumber);
+                            Global.Settings.SetValue(SettingKeys.NextInvoiceNumber, invoicenumber + 1);
 
                             myfilename = "Invoice_" + invoicenumber + "_";
                             myfilename = myfilename + DateTime.Now.ToString("yyyy-MM-dd") + ".html";
@@ -1122,13 +1122,13 @@ namespace mTimeLog
             if (mnuViewSortAsc.Checked == true)
             {
                 mnuViewSortAsc.Checked = false;
-                Global.Settings.SetValue("LastInvoiceSortOrder", 1);
+                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, 1);
                 m_sortOrder = 1;
             }
             else
             {
                 mnuViewSortAsc.Checked = true;
-                Global.Settings.SetValue("LastInvoiceSortOrder", 0);
+                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, 0);
                 m_sortOrder = 0;
             }
             LoadAdvlData(m_filter);
@@ -1141,7 +1141,7 @@ namespace mTimeLog
         private void mnuViewSortClients_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceSort", 0);
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 0);
             m_sortBy = 0;
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1150,7 +1150,7 @@ namespace mTimeLog
         private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceSort", 1);
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 1);
             m_sortBy = 1;
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1159,7 +1159,7 @@ namespace mTimeLog
         private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceSort", 2);
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 2);
             m_sortBy = 2;
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1169,7 +1169,7 @@ namespace mTimeLog
         private void mnuViewSortDate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceSort", 3);
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 3);
             m_sortBy = 3;
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1179,7 +1179,7 @@ namespace mTimeLog
         private void mnuViewFilterShowAll_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceFilter", "All");
+            Global.Settings.SetValue(SettingKeys.LastInvoiceFilter, "All");
             m_filter = "All";
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1188,7 +1188,7 @@ namespace mTimeLog
         private void mnuViewFilterShowTime_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceFilter", "TimeLogs");
+            Global.Settings.SetValue(SettingKeys.LastInvoiceFilter, "TimeLogs");
             m_filter = "TimeLogs";
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1197,7 +1197,7 @@ namespace mTimeLog
         private void mnuViewFilterShowExpenses_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceFilter", "Expenses");
+            Global.Settings.SetValue(SettingKeys.LastInvoiceFilter, "Expenses");
             m_filter = "Expenses";
             LoadAdvlData(m_filter);
             SetFilterMenu();
@@ -1206,7 +1206,7 @@ namespace mTimeLog
         private void mnuViewFilterShowMileage_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue("LastInvoiceFilter", "Mileage");
+            Global.Settings.SetValue(SettingKeys.LastInvoiceFilter, "Mileage");
             m_filter = "Mileage";
             LoadAdvlData(m_filter);
             SetFilterMenu();

@@ -45,7 +45,7 @@ namespace mTimeLog
 			{
 				get
 				{
-					return Global.Settings.GetString("DatabaseLocation");
+					return Global.Settings.GetString(SettingKeys.DatabaseLocation);
 				}
 			}
 
@@ -105,7 +105,7 @@ namespace mTimeLog
                     CreateExpenseTable();
                     CreateTimeLogTable();
                     // Remember when the database was created
-                    Global.Settings.SetValue("DatabaseCreated", DateTime.Now.ToString());
+                    Global.Settings.SetValue(SettingKeys.DatabaseCreated, DateTime.Now.ToString());
                 }
                 catch (Exception ex)
                 {

@@ -88,9 +88,9 @@ namespace mTimeLog
 		/// menu handlers write back. Any value the switches below do not list falls to Show All and sort by
 		/// client.
 		/// </summary>
-		private int m_filterID = Global.Settings.GetInt("LastMileageFilter");
-		private int m_sortOrder = Global.Settings.GetInt("LastMileageSortOrder");
-		private int m_sortBy = Global.Settings.GetInt("LastMileageSort");
+		private int m_filterID = Global.Settings.GetInt(SettingKeys.LastMileageFilter);
+		private int m_sortOrder = Global.Settings.GetInt(SettingKeys.LastMileageSortOrder);
+		private int m_sortBy = Global.Settings.GetInt(SettingKeys.LastMileageSort);
 
 		
 		public Mileage()
@@ -943,7 +943,7 @@ namespace mTimeLog
 		private void mnuViewFilterShowAll_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.All);
+			Global.Settings.SetValue(SettingKeys.LastMileageFilter,(int)Global.FilterTypes.All);
 			m_filterID = (int)Global.FilterTypes.All;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -952,7 +952,7 @@ namespace mTimeLog
 		private void mnuViewFilterPaid_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Paid);
+			Global.Settings.SetValue(SettingKeys.LastMileageFilter,(int)Global.FilterTypes.Paid);
 			m_filterID = (int)Global.FilterTypes.Paid;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -961,7 +961,7 @@ namespace mTimeLog
 		private void mnuViewFilterUnPaid_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.UnPaid);
+			Global.Settings.SetValue(SettingKeys.LastMileageFilter,(int)Global.FilterTypes.UnPaid);
 			m_filterID =(int)Global.FilterTypes.UnPaid;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -970,7 +970,7 @@ namespace mTimeLog
 		private void mnuViewFilterBillable_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Billable);
+			Global.Settings.SetValue(SettingKeys.LastMileageFilter,(int)Global.FilterTypes.Billable);
 			m_filterID = (int)Global.FilterTypes.Billable;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -979,7 +979,7 @@ namespace mTimeLog
 		private void mnuViewFilterPrivate_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageFilter",(int)Global.FilterTypes.Private);
+			Global.Settings.SetValue(SettingKeys.LastMileageFilter,(int)Global.FilterTypes.Private);
 			m_filterID =(int)Global.FilterTypes.Private;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -995,13 +995,13 @@ namespace mTimeLog
 			if(this.mnuViewSortAsc.Checked)
 			{
 				this.mnuViewSortAsc.Checked = false;
-				Global.Settings.SetValue("LastMileageSortOrder",(int)Global.SortOrder.Desc);
+				Global.Settings.SetValue(SettingKeys.LastMileageSortOrder,(int)Global.SortOrder.Desc);
 				m_sortOrder = (int)Global.SortOrder.Desc;
 			}
 			else
 			{
 				this.mnuViewSortAsc.Checked = true;
-				Global.Settings.SetValue("LastMileageSortOrder",(int)Global.SortOrder.Asc);
+				Global.Settings.SetValue(SettingKeys.LastMileageSortOrder,(int)Global.SortOrder.Asc);
 				m_sortOrder = (int)Global.SortOrder.Asc;
 			}
 			LoadAdvlData();
@@ -1010,7 +1010,7 @@ namespace mTimeLog
 		private void mnuViewSortClients_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Clients);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort,(int)Global.SortBy.Clients);
 			m_sortBy = (int)Global.SortBy.Clients;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -1018,7 +1018,7 @@ namespace mTimeLog
 		private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Projects);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort,(int)Global.SortBy.Projects);
 			m_sortBy = (int)Global.SortBy.Projects;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -1026,7 +1026,7 @@ namespace mTimeLog
 		private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Tasks);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort,(int)Global.SortBy.Tasks);
 			m_sortBy = (int)Global.SortBy.Tasks;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -1035,7 +1035,7 @@ namespace mTimeLog
 		private void mnuViewSortDate_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.Date);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort,(int)Global.SortBy.Date);
 			m_sortBy = (int)Global.SortBy.Date;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -1044,7 +1044,7 @@ namespace mTimeLog
 		private void mnuViewSortBillingStatus_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort",(int)Global.SortBy.BillingStatus);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort,(int)Global.SortBy.BillingStatus);
 			m_sortBy = (int)Global.SortBy.BillingStatus;
 			LoadAdvlData();
 			SetFilterMenu();
@@ -1052,7 +1052,7 @@ namespace mTimeLog
 		private void mnuViewSortFollowUp_Click(object sender, System.EventArgs e)
 		{	
 			Application.DoEvents();
-			Global.Settings.SetValue("LastMileageSort", (int)Global.SortBy.FollowUp);
+			Global.Settings.SetValue(SettingKeys.LastMileageSort, (int)Global.SortBy.FollowUp);
 			m_sortBy = (int)Global.SortBy.FollowUp;
 			LoadAdvlData();
 			SetFilterMenu();

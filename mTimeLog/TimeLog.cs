@@ -86,9 +86,9 @@ namespace mTimeLog
 		/// Sort by: 0 client, 1 project, 2 task, 3 start date, 4 billing status, 5 follow-up. Each
 		/// number is also the place of its item in the Filter or Sort menu.
 		/// </summary>
-		private int m_filterID=Global.Settings.GetInt("LastTimeLogFilter");
-		private int m_sortOrder=Global.Settings.GetInt("LastTimeLogSortOrder");
-		private int m_sortBy=Global.Settings.GetInt("LastTimeLogSort");
+		private int m_filterID=Global.Settings.GetInt(SettingKeys.LastTimeLogFilter);
+		private int m_sortOrder=Global.Settings.GetInt(SettingKeys.LastTimeLogSortOrder);
+		private int m_sortBy=Global.Settings.GetInt(SettingKeys.LastTimeLogSort);
 		#endregion Fields
 
 		public TimeLog()
@@ -524,7 +524,7 @@ namespace mTimeLog
 		{
 			Application.DoEvents();
 			this.m_filterID=this.mnuViewFilter.MenuItems.IndexOf((MenuItem)sender);
-			Global.Settings.SetValue("LastTimeLogFilter", this.m_filterID);
+			Global.Settings.SetValue(SettingKeys.LastTimeLogFilter, this.m_filterID);
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -536,7 +536,7 @@ namespace mTimeLog
 		{
 			Application.DoEvents();
 			this.m_sortBy=this.mnuViewSort.MenuItems.IndexOf((MenuItem)sender);
-			Global.Settings.SetValue("LastTimeLogSort", this.m_sortBy);
+			Global.Settings.SetValue(SettingKeys.LastTimeLogSort, this.m_sortBy);
 			LoadAdvlData();
 			SetFilterMenu();
 		}
@@ -548,7 +548,7 @@ namespace mTimeLog
 		{
 			Application.DoEvents();
 			this.m_sortOrder=this.mnuViewSortAsc.Checked ? 1 : 0;
-			Global.Settings.SetValue("LastTimeLogSortOrder", this.m_sortOrder);
+			Global.Settings.SetValue(SettingKeys.LastTimeLogSortOrder, this.m_sortOrder);
 			LoadAdvlData();
 			SetFilterMenu();
 		}

@@ -47,12 +47,12 @@ namespace mTimeLog
 
 			// This runs after InitializeComponent, because the text boxes must exist first. The
 			// start number is read as an int but saved back as raw text.
-			txtbxStartInvNum.Text = Global.Settings.GetInt("StartInvoiceNumber").ToString();
-			txtbxInvLoc.Text = Global.Settings.GetString("InvoiceLocation");
-			txtbxInvFolder.Text = Global.Settings.GetString("InvoiceFolder");
-			txtbxCompanyName.Text = Global.Settings.GetString("CompanyName");
-			txtbxCompanyAddress.Text = Global.Settings.GetString("CompanyAddress");
-            txtbxDatabaseLoc.Text = Global.Settings.GetString("DatabaseLocation");
+			txtbxStartInvNum.Text = Global.Settings.GetInt(SettingKeys.StartInvoiceNumber).ToString();
+			txtbxInvLoc.Text = Global.Settings.GetString(SettingKeys.InvoiceLocation);
+			txtbxInvFolder.Text = Global.Settings.GetString(SettingKeys.InvoiceFolder);
+			txtbxCompanyName.Text = Global.Settings.GetString(SettingKeys.CompanyName);
+			txtbxCompanyAddress.Text = Global.Settings.GetString(SettingKeys.CompanyAddress);
+            txtbxDatabaseLoc.Text = Global.Settings.GetString(SettingKeys.DatabaseLocation);
 
 			#endregion
 
@@ -198,19 +198,19 @@ namespace mTimeLog
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			Global.Settings.SetValue("StartInvoiceNumber", txtbxStartInvNum.Text);
+			Global.Settings.SetValue(SettingKeys.StartInvoiceNumber, txtbxStartInvNum.Text);
 			// Saving always resets the next invoice number to the start number, even if the start
 			// number was not edited.
-			Global.Settings.SetValue("NextInvoiceNumber", txtbxStartInvNum.Text);
-			Global.Settings.SetValue("InvoiceLocation", txtbxInvLoc.Text);
-			Global.Settings.SetValue("InvoiceFolder", txtbxInvFolder.Text);
+			Global.Settings.SetValue(SettingKeys.NextInvoiceNumber, txtbxStartInvNum.Text);
+			Global.Settings.SetValue(SettingKeys.InvoiceLocation, txtbxInvLoc.Text);
+			Global.Settings.SetValue(SettingKeys.InvoiceFolder, txtbxInvFolder.Text);
 
-			Global.Settings.SetValue("CompanyName", txtbxCompanyName.Text);
-			Global.Settings.SetValue("CompanyAddress", txtbxCompanyAddress.Text);
+			Global.Settings.SetValue(SettingKeys.CompanyName, txtbxCompanyName.Text);
+			Global.Settings.SetValue(SettingKeys.CompanyAddress, txtbxCompanyAddress.Text);
 			
             // Only a changed data location asks for confirmation. The other settings are already
             // written above, so answering No leaves them saved and keeps the form open.
-            if (txtbxDatabaseLoc.Text != Global.Settings.GetString("DatabaseLocation"))
+            if (txtbxDatabaseLoc.Text != Global.Settings.GetString(SettingKeys.DatabaseLocation))
 			{
 				if (MessageBox.Show("The location of your data has been changed. " +
 					"\nDo you want to save this change?", "Confirm Entry", MessageBoxButtons.YesNo,
@@ -222,7 +222,7 @@ namespace mTimeLog
                         "\n\nYou must re-open it for the changes to take effect.", "Saving Entry",
 						MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
-					Global.Settings.SetValue("DatabaseLocation", txtbxDatabaseLoc.Text);
+					Global.Settings.SetValue(SettingKeys.DatabaseLocation, txtbxDatabaseLoc.Text);
 					// Closing with Yes rather than OK separates a data location change, which
 					// needs a restart, from an ordinary save.
 					this.DialogResult = DialogResult.Yes;
