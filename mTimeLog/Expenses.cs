@@ -286,10 +286,10 @@ namespace mTimeLog
         {
             switch (m_filterID)
             {
-                case 3: return "ExpenseBillable = true";
-                case 1: return "ExpenseBillingStatus = " + 3;
-                case 2: return "ExpenseBillingStatus <> " + 3;
-                case 4:return "ExpensePrivate = true";
+                case (int)Global.FilterTypes.Billable: return "ExpenseBillable = true";
+                case (int)Global.FilterTypes.Paid: return "ExpenseBillingStatus = " + (int)Global.BillingStatus.Paid;
+                case (int)Global.FilterTypes.UnPaid: return "ExpenseBillingStatus <> " + (int)Global.BillingStatus.Paid;
+                case (int)Global.FilterTypes.Private:return "ExpensePrivate = true";
             }
             return string.Empty;
         }
@@ -302,11 +302,11 @@ namespace mTimeLog
         {
             switch (m_sortBy)
             {
-                case 1: return "ProjectName";
-                case 2: return "TaskName";
-                case 3: return "ExpenseDate";
-                case 4: return "ExpenseBillingStatus";
-                case 5: return "ExpenseFollowUp";
+                case (int)Global.SortBy.Projects: return "ProjectName";
+                case (int)Global.SortBy.Tasks: return "TaskName";
+                case (int)Global.SortBy.Date: return "ExpenseDate";
+                case (int)Global.SortBy.BillingStatus: return "ExpenseBillingStatus";
+                case (int)Global.SortBy.FollowUp: return "ExpenseFollowUp";
             }
             return "ClientName";
         }
@@ -322,7 +322,7 @@ namespace mTimeLog
             mynew.RowFilter = GetRowFilter();
             mynew.SortBy = GetSortBy();
             // Only 0 sorts ascending; any other value sorts descending.
-            if (m_sortOrder == 0) mynew.SortOrder = "ASC";
+            if (m_sortOrder == (int)Global.SortOrder.Asc) mynew.SortOrder = "ASC";
             else mynew.SortOrder = "DESC";
 			System.Windows.Forms.Cursor.Current=Cursors.WaitCursor;
 			// Subscribed before the thread starts, so the load cannot finish before this form is
@@ -358,28 +358,28 @@ namespace mTimeLog
         {
             switch(this.m_filterID)
             {
-                case 3:
+                case (int)Global.FilterTypes.Billable:
                     this.mnuViewFilterBillable.Checked=true;
                     this.mnuViewFilterPaid.Checked=false;
                     this.mnuViewFilterUnPaid.Checked=false;
                     this.mnuViewFilterPrivate.Checked=false;
                     this.mnuViewFilterShowAll.Checked=false;
                     break;
-                case 1:
+                case (int)Global.FilterTypes.Paid:
                     this.mnuViewFilterPaid.Checked=true;
                     this.mnuViewFilterShowAll.Checked=false;
                     this.mnuViewFilterBillable.Checked=false;
                     this.mnuViewFilterPrivate.Checked=false;
                     this.mnuViewFilterUnPaid.Checked=false;
                     break;
-                case 2:
+                case (int)Global.FilterTypes.UnPaid:
                     this.mnuViewFilterUnPaid.Checked=true;
                     this.mnuViewFilterShowAll.Checked=false;
                     this.mnuViewFilterPaid.Checked=false;
                     this.mnuViewFilterBillable.Checked=false;
                     this.mnuViewFilterPrivate.Checked=false;
                     break;
-                case 4:
+                case (int)Global.FilterTypes.Private:
                     this.mnuViewFilterPrivate.Checked=true;
                     this.mnuViewFilterShowAll.Checked=false;
                     this.mnuViewFilterPaid.Checked=false;
@@ -397,7 +397,7 @@ namespace mTimeLog
 
             switch(this.m_sortOrder)
             {
-                case 1:
+                case (int)Global.SortOrder.Desc:
                     this.mnuViewSortAsc.Checked=false;
                     break;
                 default:
@@ -407,7 +407,7 @@ namespace mTimeLog
 
             switch(this.m_sortBy)
             {
-                case 1:
+                case (int)Global.SortBy.Projects:
                     this.mnuViewSortClients.Checked=false;
                     this.mnuViewSortProjects.Checked=true;
                     this.mnuViewSortTasks.Checked=false;
@@ -415,7 +415,7 @@ namespace mTimeLog
                     this.mnuViewSortBillingStatus.Checked=false;
                     this.mnuViewSortFollowUp.Checked=false;
                     break;
-                case 2:
+                case (int)Global.SortBy.Tasks:
                     this.mnuViewSortClients.Checked=false;
                     this.mnuViewSortProjects.Checked=false;
                     this.mnuViewSortTasks.Checked=true;
@@ -423,7 +423,7 @@ namespace mTimeLog
                     this.mnuViewSortBillingStatus.Checked=false;
                     this.mnuViewSortFollowUp.Checked=false;
                     break;
-                case 3:
+                case (int)Global.SortBy.Date:
                     this.mnuViewSortClients.Checked=false;
                     this.mnuViewSortProjects.Checked=false;
                     this.mnuViewSortTasks.Checked=false;
@@ -431,7 +431,7 @@ namespace mTimeLog
                     this.mnuViewSortBillingStatus.Checked=false;
                     this.mnuViewSortFollowUp.Checked=false;
                     break;
-                case 4:
+                case (int)Global.SortBy.BillingStatus:
                     this.mnuViewSortClients.Checked=false;
                     this.mnuViewSortProjects.Checked=false;
                     this.mnuViewSortTasks.Checked=false;
@@ -439,7 +439,7 @@ namespace mTimeLog
                     this.mnuViewSortBillingStatus.Checked=true;
                     this.mnuViewSortFollowUp.Checked=false;
                     break;
-                case 5:
+                case (int)Global.SortBy.FollowUp:
                     this.mnuViewSortClients.Checked=false;
                     this.mnuViewSortProjects.Checked=false;
                     this.mnuViewSortTasks.Checked=false;
@@ -493,9 +493,9 @@ namespace mTimeLog
 
 					// Billing status: 1 not billed, 2 billed, 3 paid. It stays 0 only if no radio
 					// button is checked.
-					if (this.rbtnNotBilled.Checked){intBS=1;}
-					else if (this.rbtnBilled.Checked){intBS=2;}
-					else if (this.rbtnPaid.Checked){intBS=3;}
+					if (this.rbtnNotBilled.Checked){intBS=(int)Global.BillingStatus.NotBilled;}
+					else if (this.rbtnBilled.Checked){intBS=(int)Global.BillingStatus.Billed;}
+					else if (this.rbtnPaid.Checked){intBS=(int)Global.BillingStatus.Paid;}
 		
 					// An empty hidden ID means a new record, so it is added. Otherwise the loaded
 					// record with that ID is updated.
@@ -689,9 +689,9 @@ namespace mTimeLog
 					this.txtbxExpenseNote.Text=dt.Rows[0]["ExpenseNote"].ToString();
 
 					// A status outside 1 to 3 changes no radio button.
-					if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==1){rbtnNotBilled.Checked=true;}
-					else if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==2){rbtnBilled.Checked=true;}
-					else if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==3){rbtnPaid.Checked=true;}
+					if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==(int)Global.BillingStatus.NotBilled){rbtnNotBilled.Checked=true;}
+					else if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==(int)Global.BillingStatus.Billed){rbtnBilled.Checked=true;}
+					else if (System.Convert.ToInt32(dt.Rows[0]["ExpenseBillingStatus"].ToString())==(int)Global.BillingStatus.Paid){rbtnPaid.Checked=true;}
 
 					this.chkbxFollowUp.Checked=System.Convert.ToBoolean(dt.Rows[0]["ExpenseFollowUp"].ToString());
                 
@@ -854,8 +854,8 @@ namespace mTimeLog
             // reloads, and the number written must match its case in GetRowFilter and
             // SetFilterMenu; the same holds for the filter handlers below.
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 0);
-            this.m_filterID=0;
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, (int)Global.FilterTypes.All);
+            this.m_filterID=(int)Global.FilterTypes.All;
             LoadAdvlData();
             SetFilterMenu();
         }
@@ -863,8 +863,8 @@ namespace mTimeLog
         private void mnuViewFilterPaid_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 1);
-            this.m_filterID=1;
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, (int)Global.FilterTypes.Paid);
+            this.m_filterID=(int)Global.FilterTypes.Paid;
             LoadAdvlData();
             SetFilterMenu();
         }
@@ -872,8 +872,8 @@ namespace mTimeLog
         private void mnuViewFilterUnPaid_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 2);
-            this.m_filterID=2;
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, (int)Global.FilterTypes.UnPaid);
+            this.m_filterID=(int)Global.FilterTypes.UnPaid;
             LoadAdvlData();
             SetFilterMenu();
         }
@@ -881,8 +881,8 @@ namespace mTimeLog
         private void mnuViewFilterBillable_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 3);
-            this.m_filterID=3;
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, (int)Global.FilterTypes.Billable);
+            this.m_filterID=(int)Global.FilterTypes.Billable;
             LoadAdvlData();
 			SetFilterMenu();
         }
@@ -890,8 +890,8 @@ namespace mTimeLog
         private void mnuViewFilterPrivate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, 4);
-            this.m_filterID=4;
+            Global.Settings.SetValue(SettingKeys.LastExpenseFilter, (int)Global.FilterTypes.Private);
+            this.m_filterID=(int)Global.FilterTypes.Private;
             LoadAdvlData();
 			this.SetFilterMenu();
         }
@@ -911,14 +911,14 @@ namespace mTimeLog
             if(this.mnuViewSortAsc.Checked)
             {
                 this.mnuViewSortAsc.Checked=false;
-                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, 1);
-                this.m_sortOrder=1;
+                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, (int)Global.SortOrder.Desc);
+                this.m_sortOrder=(int)Global.SortOrder.Desc;
             }
             else
             {
                 this.mnuViewSortAsc.Checked=true;
-                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, 0);
-                this.m_sortOrder=0;
+                Global.Settings.SetValue(SettingKeys.LastExpenseSortOrder, (int)Global.SortOrder.Asc);
+                this.m_sortOrder=(int)Global.SortOrder.Asc;
             }
             LoadAdvlData();
         }
@@ -928,8 +928,8 @@ namespace mTimeLog
             Application.DoEvents();
             // The number written must match its case in GetSortBy and SetFilterMenu; the same
             // holds for the sort handlers below.
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 0);
-            this.m_sortBy=0;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.Clients);
+            this.m_sortBy=(int)Global.SortBy.Clients;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }
@@ -937,8 +937,8 @@ namespace mTimeLog
         private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 1);
-            this.m_sortBy=1;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.Projects);
+            this.m_sortBy=(int)Global.SortBy.Projects;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }
@@ -946,8 +946,8 @@ namespace mTimeLog
         private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 2);
-            this.m_sortBy=2;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.Tasks);
+            this.m_sortBy=(int)Global.SortBy.Tasks;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }
@@ -955,8 +955,8 @@ namespace mTimeLog
         private void mnuViewSortDate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 3);
-            this.m_sortBy=3;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.Date);
+            this.m_sortBy=(int)Global.SortBy.Date;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }
@@ -964,8 +964,8 @@ namespace mTimeLog
         private void mnuViewSortBillingStatus_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 4);
-            this.m_sortBy=4;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.BillingStatus);
+            this.m_sortBy=(int)Global.SortBy.BillingStatus;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }
@@ -973,8 +973,8 @@ namespace mTimeLog
         private void mnuViewSortFollowUp_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastExpenseSort, 5);
-            this.m_sortBy=5;
+            Global.Settings.SetValue(SettingKeys.LastExpenseSort, (int)Global.SortBy.FollowUp);
+            this.m_sortBy=(int)Global.SortBy.FollowUp;
             this.LoadAdvlData();
             this.SetFilterMenu();
         }

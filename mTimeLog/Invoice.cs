@@ -604,11 +604,11 @@ namespace mTimeLog
         {
             switch (m_sortBy)
             {
-                case 1:
+                case (int)Global.SortBy.Projects:
                     return "ProjectName";
-                case 2:
+                case (int)Global.SortBy.Tasks:
                     return "TaskName";
-                case 3:
+                case (int)Global.SortBy.Date:
                     return "EntrySortDate";
                 default:
                     return "ClientName";
@@ -653,7 +653,7 @@ namespace mTimeLog
             // 1 means descending and clears Ascending; other values check it.
             switch (m_sortOrder)
             {
-                case 1:
+                case (int)Global.SortOrder.Desc:
                     mnuViewSortAsc.Checked = false;
                     break;
                 default:
@@ -663,19 +663,19 @@ namespace mTimeLog
 
             switch (m_sortBy)
             {
-                case 1:
+                case (int)Global.SortBy.Projects:
                     mnuViewSortClients.Checked = false;
                     mnuViewSortProjects.Checked = true;
                     mnuViewSortTasks.Checked = false;
                     mnuViewSortDate.Checked = false;
                     break;
-                case 2:
+                case (int)Global.SortBy.Tasks:
                     mnuViewSortClients.Checked = false;
                     mnuViewSortProjects.Checked = false;
                     mnuViewSortTasks.Checked = true;
                     mnuViewSortDate.Checked = false;
                     break;
-                case 3:
+                case (int)Global.SortBy.Date:
                     mnuViewSortClients.Checked = false;
                     mnuViewSortProjects.Checked = false;
                     mnuViewSortTasks.Checked = false;
@@ -712,7 +712,7 @@ namespace mTimeLog
             ui.myADVL = advlInvoice;
             ui.SortBy = GetSortBy();
             // 0 sorts ascending; any other value sorts descending.
-            if (m_sortOrder == 0)
+            if (m_sortOrder == (int)Global.SortOrder.Asc)
             {
                 ui.SortOrder = "ASC";
             }
@@ -1122,14 +1122,14 @@ namespace mTimeLog
             if (mnuViewSortAsc.Checked == true)
             {
                 mnuViewSortAsc.Checked = false;
-                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, 1);
-                m_sortOrder = 1;
+                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, (int)Global.SortOrder.Desc);
+                m_sortOrder = (int)Global.SortOrder.Desc;
             }
             else
             {
                 mnuViewSortAsc.Checked = true;
-                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, 0);
-                m_sortOrder = 0;
+                Global.Settings.SetValue(SettingKeys.LastInvoiceSortOrder, (int)Global.SortOrder.Asc);
+                m_sortOrder = (int)Global.SortOrder.Asc;
             }
             LoadAdvlData(m_filter);
         }
@@ -1141,8 +1141,8 @@ namespace mTimeLog
         private void mnuViewSortClients_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 0);
-            m_sortBy = 0;
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, (int)Global.SortBy.Clients);
+            m_sortBy = (int)Global.SortBy.Clients;
             LoadAdvlData(m_filter);
             SetFilterMenu();
         }
@@ -1150,8 +1150,8 @@ namespace mTimeLog
         private void mnuViewSortProjects_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 1);
-            m_sortBy = 1;
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, (int)Global.SortBy.Projects);
+            m_sortBy = (int)Global.SortBy.Projects;
             LoadAdvlData(m_filter);
             SetFilterMenu();
         }
@@ -1159,8 +1159,8 @@ namespace mTimeLog
         private void mnuViewSortTasks_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 2);
-            m_sortBy = 2;
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, (int)Global.SortBy.Tasks);
+            m_sortBy = (int)Global.SortBy.Tasks;
             LoadAdvlData(m_filter);
             SetFilterMenu();
         }
@@ -1169,8 +1169,8 @@ namespace mTimeLog
         private void mnuViewSortDate_Click(object sender, System.EventArgs e)
         {
             Application.DoEvents();
-            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, 3);
-            m_sortBy = 3;
+            Global.Settings.SetValue(SettingKeys.LastInvoiceSort, (int)Global.SortBy.Date);
+            m_sortBy = (int)Global.SortBy.Date;
             LoadAdvlData(m_filter);
             SetFilterMenu();
         }

@@ -1237,9 +1237,9 @@ namespace mTimeLog
                 // their start date.
                 if (paiditems == 1)
                 {
-                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageBillingStatus = " + 3 + " AND MileageDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
-                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogBillingStatus = " + 3 + " AND TimeLogStartDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
-                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseBillingStatus = " + 3 + " AND ExpenseDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblMileage WHERE MileageBillingStatus = " + (int)Global.BillingStatus.Paid + " AND MileageDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblTimeLogs WHERE TimeLogBillingStatus = " + (int)Global.BillingStatus.Paid + " AND TimeLogStartDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
+                    ExecuteNonQuery("DELETE FROM tblExpenses WHERE ExpenseBillingStatus = " + (int)Global.BillingStatus.Paid + " AND ExpenseDate < @beforedate", new SqlCeParameter("@beforedate", beforedate.Date));
                 }
                 else
                 {

@@ -278,19 +278,19 @@ namespace mTimeLog
 			string rowFilter = string.Empty;
 			switch(m_filterID)
 			{
-				case 3: // BILLABLE
+				case (int)Global.FilterTypes.Billable:
 					rowFilter = "MileageBillable = true";
 					break;
-				case 1: // PAID
-					rowFilter = "MileageBillingStatus = " + ((int)Global.BillingStatus.Paid).ToString() + "";
+				case (int)Global.FilterTypes.Paid:
+					rowFilter = "MileageBillingStatus = " + (int)Global.BillingStatus.Paid;
 					break;
-				case 2: // UNPAID
-					rowFilter = "MileageBillingStatus <> " + ((int)Global.BillingStatus.Paid).ToString() + "";
+				case (int)Global.FilterTypes.UnPaid:
+					rowFilter = "MileageBillingStatus <> " + (int)Global.BillingStatus.Paid;
 					break;
-				case 4: // PRIVATE
+				case (int)Global.FilterTypes.Private:
 					rowFilter = "MileagePrivate = true"; 
 					break;
-				default: // SHOWALL
+				default:
 					rowFilter = string.Empty;
 					break;
 			}
@@ -305,22 +305,22 @@ namespace mTimeLog
 			string sortby = string.Empty;
 			switch(m_sortBy)
 			{
-				case 1: // PROJECTS
+				case (int)Global.SortBy.Projects:
 					sortby = "ProjectName";
 					break;
-				case 2: // TASKS
+				case (int)Global.SortBy.Tasks:
 					sortby = "TaskName";
 					break;
-				case 3: // DATE
+				case (int)Global.SortBy.Date:
 					sortby = "MileageDate";
 					break;
-				case 4: // BILLINGSTATUS
+				case (int)Global.SortBy.BillingStatus:
 					sortby = "MileageBillingStatus";
 					break;
-				case 5: // FOLLOWUP
+				case (int)Global.SortBy.FollowUp:
 					sortby = "MileageFollowUp";
 					break;
-				default: // CLIENTS
+				default:
 					sortby = "ClientName";
 					break;
 			}
@@ -339,11 +339,11 @@ namespace mTimeLog
 			dta.RowFilter = GetRowFilter(); 
 			dta.SortBy = GetSortBy();
 			// Only 0 gives ASC; every other value sorts DESC.
-			if(m_sortOrder == 0) // ASC
+			if(m_sortOrder == (int)Global.SortOrder.Asc)
 			{
 				dta.SortOrder = "ASC";
 			}
-			else // DESC
+			else
 			{
 				dta.SortOrder = "DESC";
 			}
@@ -385,28 +385,28 @@ namespace mTimeLog
 			int menuFilterId = m_filterID;
 			switch(menuFilterId)
 			{
-				case 3: // BILLABLE
+				case (int)Global.FilterTypes.Billable:
 					this.mnuViewFilterBillable.Checked = true;
 					this.mnuViewFilterPaid.Checked = false;
 					this.mnuViewFilterUnPaid.Checked = false;
 					this.mnuViewFilterPrivate.Checked = false;
 					this.mnuViewFilterShowAll.Checked = false;
 				break;
-				case 1: // PAID
+				case (int)Global.FilterTypes.Paid:
 					this.mnuViewFilterPaid.Checked = true;
 					this.mnuViewFilterShowAll.Checked = false;
 					this.mnuViewFilterBillable.Checked = false;
 					this.mnuViewFilterPrivate.Checked = false;
 					this.mnuViewFilterUnPaid.Checked = false;
 				break;
-				case 2: // UNPAID
+				case (int)Global.FilterTypes.UnPaid:
 					this.mnuViewFilterUnPaid.Checked = true;
 					this.mnuViewFilterShowAll.Checked = false;
 					this.mnuViewFilterPaid.Checked = false;
 					this.mnuViewFilterBillable.Checked = false;
 					this.mnuViewFilterPrivate.Checked = false;
 				break;
-				case 4: // PRIVATE
+				case (int)Global.FilterTypes.Private:
 					this.mnuViewFilterPrivate.Checked = true;
 					this.mnuViewFilterShowAll.Checked = false;
 					this.mnuViewFilterPaid.Checked = false;
@@ -425,7 +425,7 @@ namespace mTimeLog
 			// ASC/DESC
 			int menuSortOrder = m_sortOrder;
 			// Only 1 clears Ascending; any other stored value shows it checked.
-			if(menuSortOrder == 1)
+			if(menuSortOrder == (int)Global.SortOrder.Desc)
 			{
 				this.mnuViewSortAsc.Checked = false;
 			}
@@ -439,7 +439,7 @@ namespace mTimeLog
 			int menuSortId = m_sortBy;
 			switch(menuSortId)
 			{
-				case 1: // PROJECTS
+				case (int)Global.SortBy.Projects:
 					this.mnuViewSortClients.Checked = false;
 					this.mnuViewSortProjects.Checked = true;
 					this.mnuViewSortTasks.Checked = false;
@@ -447,7 +447,7 @@ namespace mTimeLog
 					this.mnuViewSortBillingStatus.Checked = false;
 					this.mnuViewSortFollowUp.Checked = false;
 				break;
-				case 2: // TASKS
+				case (int)Global.SortBy.Tasks:
 					this.mnuViewSortClients.Checked = false;
 					this.mnuViewSortProjects.Checked = false;
 					this.mnuViewSortTasks.Checked = true;
@@ -455,7 +455,7 @@ namespace mTimeLog
 					this.mnuViewSortBillingStatus.Checked = false;
 					this.mnuViewSortFollowUp.Checked = false;
 				break;
-				case 3: // DATE
+				case (int)Global.SortBy.Date:
 					this.mnuViewSortClients.Checked = false;
 					this.mnuViewSortProjects.Checked = false;
 					this.mnuViewSortTasks.Checked = false;
@@ -463,7 +463,7 @@ namespace mTimeLog
 					this.mnuViewSortBillingStatus.Checked = false;
 					this.mnuViewSortFollowUp.Checked = false;
 				break;
-				case 4: // BILLINGSTATUS
+				case (int)Global.SortBy.BillingStatus:
 					this.mnuViewSortClients.Checked = false;
 					this.mnuViewSortProjects.Checked = false;
 					this.mnuViewSortTasks.Checked = false;
@@ -471,7 +471,7 @@ namespace mTimeLog
 					this.mnuViewSortBillingStatus.Checked = true;
 					this.mnuViewSortFollowUp.Checked = false;
 				break;
-				case 5: // FOLLOWUP
+				case (int)Global.SortBy.FollowUp:
 					this.mnuViewSortClients.Checked = false;
 					this.mnuViewSortProjects.Checked = false;
 					this.mnuViewSortTasks.Checked = false;

@@ -163,10 +163,10 @@ namespace mTimeLog
 		{
 			switch (m_filterID)
 			{
-				case 1: return "TimeLogBillingStatus = " + (int)Global.BillingStatus.Paid;
-				case 2: return "TimeLogBillingStatus <> " + (int)Global.BillingStatus.Paid;
-				case 3: return "TimeLogBillable = true";
-				case 4: return "TimeLogPrivate = true";
+				case (int)Global.FilterTypes.Paid: return "TimeLogBillingStatus = " + (int)Global.BillingStatus.Paid;
+				case (int)Global.FilterTypes.UnPaid: return "TimeLogBillingStatus <> " + (int)Global.BillingStatus.Paid;
+				case (int)Global.FilterTypes.Billable: return "TimeLogBillable = true";
+				case (int)Global.FilterTypes.Private: return "TimeLogPrivate = true";
 			}
 			return string.Empty;
 		}
@@ -179,11 +179,11 @@ namespace mTimeLog
 		{
 			switch (m_sortBy)
 			{
-				case 1: return "ProjectName";
-				case 2: return "TaskName";
-				case 3: return "TimeLogStartDate";
-				case 4: return "TimeLogBillingStatus";
-				case 5: return "TimeLogFollowUp";
+				case (int)Global.SortBy.Projects: return "ProjectName";
+				case (int)Global.SortBy.Tasks: return "TaskName";
+				case (int)Global.SortBy.Date: return "TimeLogStartDate";
+				case (int)Global.SortBy.BillingStatus: return "TimeLogBillingStatus";
+				case (int)Global.SortBy.FollowUp: return "TimeLogFollowUp";
 			}
 			return "ClientName";
 		}
@@ -199,7 +199,7 @@ namespace mTimeLog
 			mynew.RowFilter=GetRowFilter();
 			mynew.SortBy=GetSortBy();
 			// Only 0 sorts ascending; any other value sorts descending.
-			if (m_sortOrder==0) mynew.SortOrder="ASC";
+			if (m_sortOrder==(int)Global.SortOrder.Asc) mynew.SortOrder="ASC";
 			else mynew.SortOrder="DESC";
 			Cursor.Current=Cursors.WaitCursor;
 			// Subscribed before the thread starts, so the load cannot finish before this form is
@@ -240,7 +240,7 @@ namespace mTimeLog
 			{this.mnuViewSort.MenuItems[i].Checked=(i==sort);}
 
 			// Only 1 clears Ascending, as only 0 sorts ascending in LoadAdvlData.
-			this.mnuViewSortAsc.Checked=(m_sortOrder!=1);
+			this.mnuViewSortAsc.Checked=(m_sortOrder!=(int)Global.SortOrder.Desc);
 		}
 		#endregion List
 
@@ -547,7 +547,7 @@ namespace mTimeLog
 		private void mnuViewSortAsc_Click(object sender, System.EventArgs e)
 		{
 			Application.DoEvents();
-			this.m_sortOrder=this.mnuViewSortAsc.Checked ? 1 : 0;
+			this.m_sortOrder=this.mnuViewSortAsc.Checked ? (int)Global.SortOrder.Desc : (int)Global.SortOrder.Asc;
 			Global.Settings.SetValue(SettingKeys.LastTimeLogSortOrder, this.m_sortOrder);
 			LoadAdvlData();
 			SetFilterMenu();
