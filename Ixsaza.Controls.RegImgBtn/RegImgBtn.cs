@@ -477,8 +477,7 @@ namespace Ixsaza.Controls.RegImgBtn
 			// Draw image
 			if (Image != null)
 			{
-				Point position = new Point(0, 0);
-				position = GetLocationFromContentAlignment(ImageAlign, this.Image.Size);
+				Point position = GetLocationFromContentAlignment(ImageAlign, this.Image.Size);
 
 				ImageAttributes attImg = new ImageAttributes();
 

@@ -667,11 +667,10 @@ namespace mTimeLog
 			// for a new entry.
 			if (advlExpenseLogs.ActiveRowIndex!=-1)
 			{
-				DataTable dt = new DataTable();
 				// ExpenseID comes from the zero-width cell in the row templates, and the full
 				// record is read again from the database. If no row comes back, nothing on the
 				// form changes.
-				dt = Global.Data.ListExpensesByID(System.Convert.ToInt32(advlExpenseLogs.SelectedRow["ExpenseID"].ToString()));
+				DataTable dt = Global.Data.ListExpensesByID(System.Convert.ToInt32(advlExpenseLogs.SelectedRow["ExpenseID"].ToString()));
 				if (dt.Rows.Count>0)
 				{
 					this.txtbxExpenseID.Text = dt.Rows[0]["ExpenseID"].ToString();

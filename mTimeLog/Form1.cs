@@ -852,8 +852,7 @@ namespace mTimeLog
 		private void btnSelectionCancel_Click(object sender, System.EventArgs e)
 		{
 			iCancel = true;
-			System.EventArgs MyEventsArgs = new System.EventArgs();
-			btnStop_Click(this, MyEventsArgs);
+			btnStop_Click(this, new System.EventArgs());
 			pnlTimeLogclntSelection.Visible = false;
 		}
 		///<summary>
@@ -869,11 +868,11 @@ namespace mTimeLog
 			// Until the loader has filled the three lists there is nothing selected to use.
 			if (cbxClients.SelectedValue == null || cbxProjects.SelectedValue == null || cbxTasks.SelectedValue == null)
 				return;
-			double dblBalanceTemp = Global.Data.ListNonPaidExpenses(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
-			double dblBalanceTemp1 = Global.Data.ListNonPaidMileage(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
+			double dblExpenseBalance = Global.Data.ListNonPaidExpenses(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
+			double dblMileageBalance = Global.Data.ListNonPaidMileage(Convert.ToInt32(cbxClients.SelectedValue.ToString()), Convert.ToInt32(cbxProjects.SelectedValue.ToString()), Convert.ToInt32(cbxTasks.SelectedValue.ToString()));
 			
-			lblExpenseTotal.Text = "Expense: $" + string.Format("{0, 6:f2}", Convert.ToDouble(dblBalanceTemp)).Trim();
-			lblMileageTotal.Text = "Mileage: $" + string.Format("{0, 6:f2}", Convert.ToDouble(dblBalanceTemp1)).Trim();
+			lblExpenseTotal.Text = "Expense: $" + string.Format("{0, 6:f2}", dblExpenseBalance).Trim();
+			lblMileageTotal.Text = "Mileage: $" + string.Format("{0, 6:f2}", dblMileageBalance).Trim();
 			
 			pnlTimeLogclntSelection.Visible = false;
 			

@@ -171,7 +171,7 @@ namespace mTimeLog
 
 			exceptionMessage.Append("\r\n\r\nException type");
 			exceptionMessage.Append(":\r\n");
-			exceptionMessage.Append(exType.FullName.ToString());
+			exceptionMessage.Append(exType.FullName);
 
 			// With a null caller the text ends after the exception type, for example "Error
 			// message:\r\nX\r\n\r\nException type:\r\nSystem.InvalidOperationException".
@@ -181,7 +181,7 @@ namespace mTimeLog
 
 				exceptionMessage.Append("\r\n\r\nCaller type");
 				exceptionMessage.Append(":\r\n");
-				exceptionMessage.Append(callerType.FullName.ToString());
+				exceptionMessage.Append(callerType.FullName);
 			}
 			MessageBox.Show(exceptionMessage.ToString(), "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 		}

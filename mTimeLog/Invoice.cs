@@ -91,8 +91,7 @@ namespace mTimeLog
             SolidBrush blueBrush;
             SolidBrush whiteBrush;
 
-            Rectangle bounds = this.Bounds;
-            imgBitmap = new Bitmap(bounds.Width, this.Bounds.Height);
+            imgBitmap = new Bitmap(this.Bounds.Width, this.Bounds.Height);
             g = Graphics.FromImage(imgBitmap);
             blueBrush = new SolidBrush(Global.Const.Color_DarkBlue);
             whiteBrush = new SolidBrush(Global.Const.Color_White);
@@ -1091,7 +1090,7 @@ namespace mTimeLog
         {
             if (curindex == 0)
             {
-                e.DataRow.TemplateIndex = 0;;
+                e.DataRow.TemplateIndex = 0;
                 curindex = 1;
             }
             else

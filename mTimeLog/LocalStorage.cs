@@ -911,8 +911,8 @@ namespace mTimeLog
                     // The amount due is (stop − start) × rate with two decimals. For example,
                     // start 1200, stop 1325 and rate 0.45 give 125 × 0.45 = 56.25. The result is
                     // not trimmed, so it keeps its padding to width 6, giving " 56.25".
-                    ds.Tables[0].Rows[i]["MileageAmountDue"] = string.Format("{0, 6:f2}", Convert.ToDouble((Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
-                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString())));
+                    ds.Tables[0].Rows[i]["MileageAmountDue"] = string.Format("{0, 6:f2}", (Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
+                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString()));
                     if (Convert.ToBoolean(ds.Tables[0].Rows[i]["MileageFollowUp"].ToString()))
                     {
                         ds.Tables[0].Rows[i]["MileageFlagFollowUp"] = 0;
@@ -955,8 +955,8 @@ namespace mTimeLog
                 {
                     // Each row's amount, (stop − start) × rate, is rounded to two decimals before
                     // summing. For example, (1325 − 1200) × 0.45 = 56.25.
-                    total = total + Convert.ToDouble(string.Format("{0, 6:f2}", Convert.ToDouble((Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
-                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString()))));
+                    total = total + Convert.ToDouble(string.Format("{0, 6:f2}", (Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
+                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString())));
                 }
                 return total;
             }
@@ -1008,8 +1008,8 @@ namespace mTimeLog
                     }
                     newrow[3] = Convert.ToDateTime(ds.Tables[0].Rows[i]["MileageDate"].ToString()).ToShortDateString();
                     // Same amount rule as ListMileage, but trimmed: 56.25 gives "56.25".
-                    newrow[4] = string.Format("{0, 6:f2}", Convert.ToDouble((Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
-                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString()))).Trim();
+                    newrow[4] = string.Format("{0, 6:f2}", (Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStop"].ToString()) -
+                        Convert.ToDouble(ds.Tables[0].Rows[i]["MileageStart"].ToString())) * Convert.ToDouble(ds.Tables[0].Rows[i]["MileageRate"].ToString())).Trim();
                     newrow[5] = ds.Tables[0].Rows[i]["ClientName"].ToString();
                     newrow[6] = ds.Tables[0].Rows[i]["ProjectName"].ToString();
                     newrow[7] = ds.Tables[0].Rows[i]["TaskName"].ToString();
@@ -1184,9 +1184,9 @@ namespace mTimeLog
                     else
                     {
                         // With no profile row, all three columns show "0.00".
-                        newrow[14] = string.Format("{0, 6:f2}", Convert.ToDouble(0.00)).Trim();
-                        newrow[15] = string.Format("{0, 6:f2}", Convert.ToDouble(0.00)).Trim();
-                        newrow[16] = string.Format("{0, 6:f2}", Convert.ToDouble(0.00)).Trim();
+                        newrow[14] = string.Format("{0, 6:f2}", 0.00).Trim();
+                        newrow[15] = string.Format("{0, 6:f2}", 0.00).Trim();
+                        newrow[16] = string.Format("{0, 6:f2}", 0.00).Trim();
                     }
                     myTimeLogDT.Rows.Add(newrow);
                 }
@@ -1266,8 +1266,7 @@ namespace mTimeLog
                 // Doubling each single quote keeps the text inside one SQL literal, so it's
                 // becomes it''s. A null is returned unchanged, and formatting it into the SQL
                 // gives the empty literal ''.
-                String strNotes = text.Replace("'", "''");
-                return strNotes;
+                return text.Replace("'", "''");
             }
             #endregion
         #endregion List Commands

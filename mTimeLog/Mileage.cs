@@ -382,8 +382,7 @@ namespace mTimeLog
 		private void SetFilterMenu()
 		{
 			// FILTER
-			int menuFilterId = m_filterID;
-			switch(menuFilterId)
+			switch(m_filterID)
 			{
 				case (int)Global.FilterTypes.Billable:
 					this.mnuViewFilterBillable.Checked = true;
@@ -423,9 +422,8 @@ namespace mTimeLog
 			}
 
 			// ASC/DESC
-			int menuSortOrder = m_sortOrder;
 			// Only 1 clears Ascending; any other stored value shows it checked.
-			if(menuSortOrder == (int)Global.SortOrder.Desc)
+			if(m_sortOrder == (int)Global.SortOrder.Desc)
 			{
 				this.mnuViewSortAsc.Checked = false;
 			}
@@ -436,8 +434,7 @@ namespace mTimeLog
 		
 		
 			// SORTS
-			int menuSortId = m_sortBy;
-			switch(menuSortId)
+			switch(m_sortBy)
 			{
 				case (int)Global.SortBy.Projects:
 					this.mnuViewSortClients.Checked = false;
@@ -763,8 +760,7 @@ namespace mTimeLog
 		{
 			if (advlMileageLogs.ActiveRowIndex != -1)
 			{
-				System.Data.DataTable dt = new System.Data.DataTable();
-				dt = Global.Data.ListMileageByID(Convert.ToInt32(((object)advlMileageLogs.SelectedRow["MileageID"]).ToString()));
+				System.Data.DataTable dt = Global.Data.ListMileageByID(Convert.ToInt32(advlMileageLogs.SelectedRow["MileageID"].ToString()));
 
 				if(dt.Rows.Count > 0)
 				{

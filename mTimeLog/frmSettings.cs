@@ -87,8 +87,7 @@ namespace mTimeLog
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			Rectangle bounds = this.Bounds;
-			Bitmap bitmap = new Bitmap(bounds.Width, this.Bounds.Height);
+			Bitmap bitmap = new Bitmap(this.Bounds.Width, this.Bounds.Height);
 			Graphics graphics = Graphics.FromImage(bitmap);
 			SolidBrush brushBackground_Windows = new SolidBrush(Global.Const.Color_DarkBlue);
 			SolidBrush brushFontWhite = new SolidBrush(Global.Const.Color_White);
