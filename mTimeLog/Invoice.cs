@@ -453,7 +453,7 @@ namespace mTimeLog
             {
                 // The value is the sum of Amount over the expense rows whose FileNameLoc is this
                 // file.
-                dblexpensetotal = CreateInvoiceMileageTotal(myexpensedt, myexpensefooterdt.Rows[i]["FileNameLoc"].ToString());
+                dblexpensetotal = CreateInvoiceExpenseTotal(myexpensedt, myexpensefooterdt.Rows[i]["FileNameLoc"].ToString());
                 StreamWriter sexpensefooter;
                 sexpensefooter = new StreamWriter(myexpensefooterdt.Rows[i]["FileNameLoc"].ToString(), true);
                 sexpensefooter.WriteLine("</TABLE>");
@@ -562,7 +562,7 @@ namespace mTimeLog
             {
                 if (filenameloc == mymileagedt.Rows[i]["FileNameLoc"].ToString())
                 {
-                    // Also sums the Amount text of mileage rows, which is the trimmed EntryDetail.
+                    // Sums the Amount text of mileage rows, which is the trimmed EntryDetail.
                     // Parsing follows the current culture.
                     dblmileagetotal = dblmileagetotal + Convert.ToDouble(mymileagedt.Rows[i]["Amount"].ToString().Trim());
                 }
