@@ -15,10 +15,9 @@ namespace mTimeLog
             Graphics tempgfx;
             SolidBrush brush_def;
             SolidBrush brush_white;
-            Rectangle me = this.Bounds;
             // All drawing goes to this off-screen bitmap of the control's size and reaches the
             // screen in one copy, which avoids visible flicker.
-            tempimg = new Bitmap(me.Width, this.Bounds.Height);
+            tempimg = new Bitmap(this.Bounds.Width, this.Bounds.Height);
             tempgfx = Graphics.FromImage(tempimg);
             brush_def = new SolidBrush(Global.Const.Color_DarkBlue);
             brush_white = new SolidBrush(Global.Const.Color_White);
