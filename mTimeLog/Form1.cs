@@ -736,7 +736,7 @@ namespace mTimeLog
 			System.Windows.Forms.Application.DoEvents();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			var ListForm = new frmLists();
-			ListForm.ShowPanel = 1;
+			ListForm.ShowPanel = (int)UserInterface.ListPanel.Clients;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			ListForm.ShowDialog();
 		}
@@ -745,7 +745,7 @@ namespace mTimeLog
 			System.Windows.Forms.Application.DoEvents();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			var ListForm = new frmLists();
-			ListForm.ShowPanel = 2;
+			ListForm.ShowPanel = (int)UserInterface.ListPanel.Projects;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			ListForm.ShowDialog();
 		}
@@ -754,7 +754,7 @@ namespace mTimeLog
 			System.Windows.Forms.Application.DoEvents();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			var ListForm = new frmLists();
-			ListForm.ShowPanel = 3;
+			ListForm.ShowPanel = (int)UserInterface.ListPanel.Tasks;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			ListForm.ShowDialog();
 		}
@@ -763,7 +763,7 @@ namespace mTimeLog
 			System.Windows.Forms.Application.DoEvents();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			var ListForm = new frmLists();
-			ListForm.ShowPanel = 4;
+			ListForm.ShowPanel = (int)UserInterface.ListPanel.Rates;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			ListForm.ShowDialog();
 		}
@@ -772,7 +772,7 @@ namespace mTimeLog
 			System.Windows.Forms.Application.DoEvents();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			var ListForm = new frmLists();
-			ListForm.ShowPanel = 5;
+			ListForm.ShowPanel = (int)UserInterface.ListPanel.ExpenseType;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			ListForm.ShowDialog();
 		}

@@ -106,7 +106,7 @@ namespace mTimeLog
 
             cbxOptions.SelectedValue = 0;
             //Build appropiate list dependant on panel inputted/value
-            if (mylistpanel == 1)
+            if (mylistpanel == (int)UserInterface.ListPanel.Clients)
             {
                 //List 1 Clients and associated data
                 //Size of adlList
@@ -131,7 +131,7 @@ namespace mTimeLog
                 //Select template row for adlList display
                 adlList.SelectedTemplateIndex = 2;
                 UserInterface clsMyUI = new UserInterface();
-                clsMyUI.ShowPanel = 1;
+                clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Clients;
                 clsMyUI.myADVL = adlList;
                 // Only the client and project lists hand cbxOptions to UserInterface. The task,
                 // rate and expense lists leave myCBX unset.
@@ -161,7 +161,7 @@ namespace mTimeLog
                     Cursor.Current = Cursors.Default;
                 }
             }
-            else if (mylistpanel == 2)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Projects)
             {
                 //List 2 Projects data
                 adlList.Size = new Size(200, 102);
@@ -181,7 +181,7 @@ namespace mTimeLog
                 cbxOptions.SelectedIndex = 0;
                 adlList.SelectedTemplateIndex = 5;
                 UserInterface clsMyUI = new UserInterface();
-                clsMyUI.ShowPanel = 2;
+                clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Projects;
                 clsMyUI.myCBX = cbxOptions;
                 clsMyUI.myADVL = adlList;
                 clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -203,7 +203,7 @@ namespace mTimeLog
                     Cursor.Current = Cursors.Default;
                 }
             }
-            else if (mylistpanel == 3)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Tasks)
             {
                 //List 3 Tasks data
                 adlList.Size = new Size(200, 102);
@@ -220,7 +220,7 @@ namespace mTimeLog
                 cbxOptions.Visible = false;
                 adlList.SelectedTemplateIndex = 14;
                 UserInterface clsMyUI = new UserInterface();
-                clsMyUI.ShowPanel = 3;
+                clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Tasks;
                 clsMyUI.myADVL = adlList;
                 clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                 Cursor.Current = Cursors.WaitCursor;
@@ -242,7 +242,7 @@ namespace mTimeLog
                     Cursor.Current = Cursors.Default;
                 }
             }
-            else if (mylistpanel == 4)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Rates)
             {
                 //List 4 Rates and associated data
                 adlList.Size = new Size(200, 70);
@@ -261,7 +261,7 @@ namespace mTimeLog
                 cbxOptions.Visible = false;
                 adlList.SelectedTemplateIndex = 11;
                 UserInterface clsMyUI = new UserInterface();
-                clsMyUI.ShowPanel = 4;
+                clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Rates;
                 clsMyUI.myADVL = adlList;
                 clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                 Cursor.Current = Cursors.WaitCursor;
@@ -283,7 +283,7 @@ namespace mTimeLog
                     Cursor.Current = Cursors.Default;
                 }
             }
-            else if (mylistpanel == 5)
+            else if (mylistpanel == (int)UserInterface.ListPanel.ExpenseType)
             {
                 // List 5 expense types, using the expense templates 6-8 with 8 as the active row.
                 adlList.Size = new Size(200, 102);
@@ -300,7 +300,7 @@ namespace mTimeLog
                 cbxOptions.Visible = false;
                 adlList.SelectedTemplateIndex = 8;
                 UserInterface clsMyUI = new UserInterface();
-                clsMyUI.ShowPanel = 5;
+                clsMyUI.ShowPanel = (int)UserInterface.ListPanel.ExpenseType;
                 clsMyUI.myADVL = adlList;
                 clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                 Cursor.Current = Cursors.WaitCursor;
@@ -376,7 +376,7 @@ namespace mTimeLog
             // branch.
             if (adlList.ActiveRowIndex !=  0)
             {
-                if (mylistpanel == 1)
+                if (mylistpanel == (int)UserInterface.ListPanel.Clients)
                 {
                     if (adlList.ActiveRowIndex != -1)
                     {
@@ -408,7 +408,7 @@ namespace mTimeLog
                     }
                     
                     UserInterface clsMyUI = new UserInterface();
-                    clsMyUI.ShowPanel = 1;
+                    clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Clients;
                     clsMyUI.myADVL = adlList;
                     clsMyUI.myCBX = cbxOptions;
                     clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -440,7 +440,7 @@ namespace mTimeLog
                     txtbxClientContactPhone.Text = "";
                     cbxOptions.SelectedIndex = 0;
                 }
-                else if (mylistpanel == 2)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Projects)
                 {
                     //Save Projects Data here
                     if (adlList.ActiveRowIndex != -1)
@@ -470,7 +470,7 @@ namespace mTimeLog
                     }
 
                     UserInterface clsMyUI = new UserInterface();
-                    clsMyUI.ShowPanel = 2;
+                    clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Projects;
                     clsMyUI.myADVL = adlList;
                     clsMyUI.myCBX = cbxOptions;
                     clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -496,7 +496,7 @@ namespace mTimeLog
                     cbxOptions.SelectedIndex = 0;
 
                 }
-                else if (mylistpanel == 3)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Tasks)
                 {
                     //Save Tasks Data here
                     if (adlList.ActiveRowIndex !=-1)
@@ -511,7 +511,7 @@ namespace mTimeLog
                     }
 
                     UserInterface clsMyUI = new UserInterface();
-                    clsMyUI.ShowPanel = 3;
+                    clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Tasks;
                     clsMyUI.myADVL = adlList;
                     clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                     Cursor.Current = Cursors.WaitCursor;
@@ -535,7 +535,7 @@ namespace mTimeLog
                     txtbxName.Text = "";
 
                 }
-                else if (mylistpanel == 4)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Rates)
                 {
                     //Save Rates Data here
                     try
@@ -579,7 +579,7 @@ namespace mTimeLog
                             Global.Data.AddRateProfile(txtbxName.Text, Convert.ToDouble(txtbxHourlyRate.Text), Convert.ToDouble(txtbxOvertimeRate.Text), Convert.ToDouble(txtbxTaxe1.Text), Convert.ToDouble(txtbxTaxe2.Text), Convert.ToInt32(txtbxLunchBreak.Text));
 
                         UserInterface clsMyUI = new UserInterface();
-                        clsMyUI.ShowPanel = 4;
+                        clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Rates;
                         clsMyUI.myADVL = adlList;
                         clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                         Cursor.Current = Cursors.WaitCursor;
@@ -622,7 +622,7 @@ namespace mTimeLog
                     }
 
                 }
-                else if (mylistpanel == 5)
+                else if (mylistpanel == (int)UserInterface.ListPanel.ExpenseType)
                 {
                     //Save Expense type here
                     if (adlList.ActiveRowIndex != -1)
@@ -636,7 +636,7 @@ namespace mTimeLog
                         Global.Data.AddExpenseType(txtbxName.Text);
                     }
                     UserInterface clsMyUI = new UserInterface();
-                    clsMyUI.ShowPanel = 5;
+                    clsMyUI.ShowPanel = (int)UserInterface.ListPanel.ExpenseType;
                     clsMyUI.myADVL = adlList;
                     clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                     Cursor.Current = Cursors.WaitCursor;
@@ -680,7 +680,7 @@ namespace mTimeLog
             {
                 if (adlList.ActiveRowIndex != 0) //You can't compromise the system via default setting of index=0
                 {
-                    if (mylistpanel == 1)
+                    if (mylistpanel == (int)UserInterface.ListPanel.Clients)
                     {
                         //Delete Client
                         DialogResult drs = MessageBox.Show("Are you sure you want to delete this client?", "Delete Client", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -689,7 +689,7 @@ namespace mTimeLog
                             Global.Data.DeleteClient(Convert.ToInt32((adlList.SelectedRow["ClientID"]).ToString()));
 
                             UserInterface clsMyUI = new UserInterface();
-                            clsMyUI.ShowPanel = 1;
+                            clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Clients;
                             clsMyUI.myADVL = adlList;
                             clsMyUI.myCBX = cbxOptions;
                             clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -717,7 +717,7 @@ namespace mTimeLog
                             cbxOptions.SelectedIndex = 0;
                         }
                     }
-                    else if (mylistpanel == 2)
+                    else if (mylistpanel == (int)UserInterface.ListPanel.Projects)
                     {
                         //Delete Project
                         DialogResult drs = MessageBox.Show("Are you sure you want to delete this project?", "Delete Project", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -725,7 +725,7 @@ namespace mTimeLog
                         {
                             Global.Data.DeleteProject(Convert.ToInt32((adlList.SelectedRow["ProjectID"]).ToString()));
                             UserInterface clsMyUI = new UserInterface();
-                            clsMyUI.ShowPanel = 2;
+                            clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Projects;
                             clsMyUI.myADVL = adlList;
                             clsMyUI.myCBX = cbxOptions;
                             clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -750,7 +750,7 @@ namespace mTimeLog
                             cbxOptions.SelectedIndex = 0;
                         }
                     }
-                    else if (mylistpanel == 3)
+                    else if (mylistpanel == (int)UserInterface.ListPanel.Tasks)
                     {
                         //Delete Task
                         DialogResult drs = MessageBox.Show("Are you sure you want to delete this task?", "Delete Task", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -758,7 +758,7 @@ namespace mTimeLog
                         {
                             Global.Data.DeleteTask(Convert.ToInt32((adlList.SelectedRow["TaskID"]).ToString()));
                             UserInterface clsMyUI = new UserInterface();
-                            clsMyUI.ShowPanel = 3;
+                            clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Tasks;
                             clsMyUI.myADVL = adlList;
                             clsMyUI.myCBX = cbxOptions;
                             clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
@@ -783,7 +783,7 @@ namespace mTimeLog
                             cbxOptions.SelectedIndex = 0;
                         }
                     }
-                    else if (mylistpanel == 4)
+                    else if (mylistpanel == (int)UserInterface.ListPanel.Rates)
                     {
                         //Delete Rates
                         DialogResult drs = MessageBox.Show("Are you sure you want to delete this rate profile?", "Delete Rate Profile", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -791,7 +791,7 @@ namespace mTimeLog
                         {
                             Global.Data.DeleteRateProfile(Convert.ToInt32((adlList.SelectedRow["RateProfileID"]).ToString()));
                             UserInterface clsMyUI = new UserInterface();
-                            clsMyUI.ShowPanel = 4;
+                            clsMyUI.ShowPanel = (int)UserInterface.ListPanel.Rates;
                             clsMyUI.myADVL = adlList;
                             clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                             Cursor.Current = Cursors.WaitCursor;
@@ -819,7 +819,7 @@ namespace mTimeLog
                             txtbxLunchBreak.Text = "";
                         }
                     }
-                    else if (mylistpanel == 5)
+                    else if (mylistpanel == (int)UserInterface.ListPanel.ExpenseType)
                     {
                         //Delete Expense Types
                         DialogResult drs = MessageBox.Show("Are you sure you want to delete this expense type?", "Delete Expense Type", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -827,7 +827,7 @@ namespace mTimeLog
                         {
                             Global.Data.DeleteExpenseType(Convert.ToInt32((adlList.SelectedRow["ExpenseTypeID"]).ToString()));
                             UserInterface clsMyUI = new UserInterface();
-                            clsMyUI.ShowPanel = 5;
+                            clsMyUI.ShowPanel = (int)UserInterface.ListPanel.ExpenseType;
                             clsMyUI.myADVL = adlList;
                             clsMyUI.OnIsLoadingComplete += new UserInterface.IsLoadingComplete(OnIsLoadingMessage);
                             Cursor.Current = Cursors.WaitCursor;
@@ -876,7 +876,7 @@ namespace mTimeLog
             //So that unique row templates are created on each page load (template is recreated on page load)
             //This is required due to setting selected TemplateIndex in this function overrides
             //Manual Setting of SelectedTemplateIndex
-            if (mylistpanel == 1)
+            if (mylistpanel == (int)UserInterface.ListPanel.Clients)
             {
                 //Create Client Templates
                 //Each tab and list has two similar templates used to alternate row color for even rows
@@ -892,7 +892,7 @@ namespace mTimeLog
                     curindex = 0;
                 }
             }
-            else if (mylistpanel == 2)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Projects)
             {
                 //Create Project Templates
                 //Each tab and list has two similar templates used to alternate row color for even rows
@@ -908,7 +908,7 @@ namespace mTimeLog
                     curindex = 0;
                 }
             }
-            else if (mylistpanel == 3)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Tasks)
             {
                 //Create Tasks Templates here
                 //Each tab and list has two similar templates used to alternate row color for even rows
@@ -923,7 +923,7 @@ namespace mTimeLog
                     curindex = 0;
                 }
             }
-            else if (mylistpanel == 4)
+            else if (mylistpanel == (int)UserInterface.ListPanel.Rates)
             {
                 //Create Rates Templates here
                 //Each tab and list has two similar templates used to alternate row color for even rows
@@ -938,7 +938,7 @@ namespace mTimeLog
                     curindex = 0;
                 }
             }
-            else if (mylistpanel == 5)
+            else if (mylistpanel == (int)UserInterface.ListPanel.ExpenseType)
             {
                 //Create Expense Type Templates here
                 //Each tab and list has two similar templates used to alternate row color for even rows
@@ -966,7 +966,7 @@ namespace mTimeLog
             //Display selected row from list to appropiate input fields/combo box
             if (adlList.ActiveRowIndex != -1)
             {
-                if (mylistpanel == 1)
+                if (mylistpanel == (int)UserInterface.ListPanel.Clients)
                 {
                     txtbxName.Text = (adlList.SelectedRow["ClientName"]).ToString();
                     txtbxAcctNo.Text = (adlList.SelectedRow["ClientAcctNo"]).ToString();
@@ -975,7 +975,7 @@ namespace mTimeLog
                     cbxOptions.SelectedValue = adlList.SelectedRow["RateProfileID"];
 
                 }
-                else if (mylistpanel == 2)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Projects)
                 {
                     txtbxName.Text = (adlList.SelectedRow["ProjectName"]).ToString();
                     // ClientID is converted to int only to test its sign. The combo is then
@@ -989,15 +989,15 @@ namespace mTimeLog
                         cbxOptions.SelectedIndex = 0;
                     }
                 }
-                else if (mylistpanel == 3)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Tasks)
                 {
                     txtbxName.Text = (adlList.SelectedRow["TaskName"]).ToString();
                 }
-                else if (mylistpanel == 5)
+                else if (mylistpanel == (int)UserInterface.ListPanel.ExpenseType)
                 {
                     txtbxName.Text = (adlList.SelectedRow["ExpenseTypeName"]).ToString();
                 }
-                else if (mylistpanel == 4)
+                else if (mylistpanel == (int)UserInterface.ListPanel.Rates)
                 {
                     // Rate profile 1 fills only the name. The rate, tax and break boxes keep
                     // whatever they held before.
